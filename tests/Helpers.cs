@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one global scene, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts each test on an empty scene and collects what it logs.</summary>
+public abstract class SceneTest : IDisposable
+{
+    private readonly TextWriter console = Console.Out;
+    private readonly StringWriter log = new StringWriter();
+
+    protected SceneTest()
+    {
+        Engine.Reset();
+        Console.SetOut(log);
+    }
+
+    protected string Log
+    {
+        get { return log.ToString(); }
+    }
+
+    protected static void Tick(int frames = 1, float dt = 1f / 30f)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.RunFrame(dt);
+        }
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+    }
+}
