@@ -11,7 +11,7 @@ public static class Host
     {
         Console.OutputEncoding = Encoding.UTF8;
         Boot();
-        Console.WriteLine("ready: tick [n] [dt] | new <path> | add <path> <Component> | set <path> <Component> <field> <value> | load <Resources path> | show [path] | quit");
+        Console.WriteLine("ready: tick [n] [dt] | new <path> | add <path> <Component> | set <path> <Component> <field> <value> | load <Resources path> | click <path> | press <path> true|false | show [path] | quit");
         string line;
         while ((line = Console.ReadLine()) != null && Execute(line))
         {
@@ -69,6 +69,12 @@ public static class Host
                         throw new ArgumentException("no prefab " + words[1]);
                     }
                     UnityEngine.Object.Instantiate(prefab).name = prefab.name;
+                    break;
+                case "click":
+                    Find(words[1]).SendMessage("OnClick");
+                    break;
+                case "press":
+                    Find(words[1]).SendMessage("OnPress", bool.Parse(words[2]));
                     break;
                 case "show":
                     foreach (GameObject root in Engine.Roots())
@@ -135,6 +141,19 @@ public static class Host
 
     private static string Describe(GameObject go)
     {
-        return string.Empty;
+        StringBuilder sb = new StringBuilder();
+        if (go.transform.localPosition != Vector3.zero)
+        {
+            sb.Append(" at " + go.transform.localPosition);
+        }
+        foreach (UILabel label in go.GetComponents<UILabel>())
+        {
+            sb.Append(" [label \"" + label.text + "\"" + (label.enabled ? "" : " hidden") + "]");
+        }
+        foreach (UISprite sprite in go.GetComponents<UISprite>())
+        {
+            sb.Append(" [sprite " + sprite.spriteName + (sprite.enabled ? "" : " hidden") + "]");
+        }
+        return sb.ToString();
     }
 }

@@ -101,6 +101,18 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>Calls the method of that name on every behaviour here, with value if it takes one.</summary>
+        public void SendMessage(string methodName, object value = null)
+        {
+            foreach (Component c in components.ToArray())
+            {
+                if (c is MonoBehaviour mb && !c.destroyed)
+                {
+                    mb.Send(methodName, value);
+                }
+            }
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

@@ -43,13 +43,31 @@ namespace UnityEngine
         internal object Send(string message)
         {
             MethodInfo m = FindMethod(GetType(), message);
-            if (m == null)
+            return m == null ? null : Call(m, null);
+        }
+
+        /// <summary>Calls the method of that name taking value, or taking nothing.</summary>
+        internal void Send(string message, object value)
+        {
+            for (Type t = GetType(); t != null; t = t.BaseType)
             {
-                return null;
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    int count = m.GetParameters().Length;
+                    if (m.Name == message && (count == 0 || (count == 1 && value != null)))
+                    {
+                        Call(m, count == 0 ? null : new object[] { value });
+                        return;
+                    }
+                }
             }
+        }
+
+        private object Call(MethodInfo m, object[] args)
+        {
             try
             {
-                return m.Invoke(this, null);
+                return m.Invoke(this, args);
             }
             catch (TargetInvocationException e)
             {

@@ -77,10 +77,16 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
+            return Instantiate(original, (Transform)null);
+        }
+
+        /// <summary>A copy named "name(Clone)", placed under parent with the original's local values.</summary>
+        public static Object Instantiate(Object original, Transform parent)
+        {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             GameObject copy = Cloner.Clone(source);
             copy.name = source.name + "(Clone)";
-            Cloner.Place(copy, null);
+            Cloner.Place(copy, parent);
             if (original is Component c)
             {
                 return copy.GetComponents(c.GetType())[Array.IndexOf(source.GetComponents(c.GetType()), c)];

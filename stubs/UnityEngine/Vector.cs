@@ -135,6 +135,11 @@ namespace UnityEngine
         {
             return Math.Abs(f);
         }
+
+        public static float Clamp01(float value)
+        {
+            return Math.Max(0f, Math.Min(1f, value));
+        }
     }
 
     public static class Random
