@@ -21,6 +21,7 @@ public static class Host
     /// <summary>What the engine does before the first frame.</summary>
     public static void Boot()
     {
+        _ = LuaFramework.Util.State;
         Engine.RunFrame(0f);
     }
 
