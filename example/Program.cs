@@ -22,6 +22,9 @@ public static class Host
     public static void Boot()
     {
         _ = LuaFramework.Util.State;
+        new GameObject("Data").AddComponent<DataManager>();
+        new GameObject(UIManager.UI_ROOT);
+        GzLogic.StartGame();
         Engine.RunFrame(0f);
     }
 

@@ -12,6 +12,11 @@ public abstract class SceneTest : IDisposable
     private readonly TextWriter console = Console.Out;
     private readonly StringWriter log = new StringWriter();
 
+    static SceneTest()
+    {
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+    }
+
     protected SceneTest()
     {
         Engine.Reset();

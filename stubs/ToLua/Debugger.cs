@@ -1,7 +1,7 @@
 // Stand-in for the Lua bridge's Debugger: its log goes to the engine's log.
 public static class Debugger
 {
-    public static bool ifLog = true;
+    public static bool ifLog = false;
 
     public static void Log(object message)
     {

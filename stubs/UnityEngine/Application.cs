@@ -24,11 +24,24 @@ namespace UnityEngine
             set { s_DataPath = value; }
         }
 
+        /// <summary>The phone's language, from phone.json.</summary>
+        public static SystemLanguage systemLanguage
+        {
+            get { return (SystemLanguage)Enum.Parse(typeof(SystemLanguage), AndroidJavaObject.Setting("systemLanguage", "English")); }
+        }
+
         /// <summary>There is no renderer: the screenshot is a blank file of that name.</summary>
         public static void CaptureScreenshot(string filename)
         {
             File.WriteAllBytes(Path.Combine(persistentDataPath, filename), new byte[0]);
         }
+    }
+
+    public enum SystemLanguage
+    {
+        ChineseSimplified,
+        ChineseTraditional,
+        English,
     }
 
     public static class SystemInfo

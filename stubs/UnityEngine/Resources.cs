@@ -47,12 +47,16 @@ namespace UnityEngine
             }
             if (type == typeof(Object) || type.IsAbstract)
             {
-                type = typeof(Texture);
+                type = ext == ".wav" || ext == ".ogg" || ext == ".mp3" ? typeof(AudioClip) : typeof(Texture);
             }
             return Cached(path + "#" + type.Name, () =>
             {
                 Object art = (Object)Activator.CreateInstance(type, true);
                 art.name = Path.GetFileNameWithoutExtension(file);
+                if (art is AudioClip clip)
+                {
+                    float.TryParse(File.ReadAllText(file), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out clip.length);
+                }
                 return art;
             });
         }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>战斗中的全局值</summary>
+public class GameValues : Singleton<GameValues>
+{
+    /// <summary>本地玩家</summary>
+    public GameObject player;
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>开始界面</summary>
+public class LoginPanelManager : MonoBehaviour
+{
+    /// <summary>昵称</summary>
+    public UILabel inputLabel;
+    /// <summary>开始按钮的文字</summary>
+    public UILabel startLabel;
+
+    void Start()
+    {
+        inputLabel.text = Singleton<UserDataManager>.Instance.NickName;
+        startLabel.text = Singleton<LanguageManager>.Instance.getLanguageByTID("start_game");
+    }
+
+    /// <summary>按当前模式开始联网游戏</summary>
+    public void startOnlineGame()
+    {
+        Debug.Log("startOnlineGame " + GameLogic.ModeManager.getModeType());
+    }
+}
