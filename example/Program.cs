@@ -19,8 +19,16 @@ public static class Host
     }
 
     /// <summary>What the engine does before the first frame.</summary>
+    public static GameServer.Server Server;
+
     public static void Boot()
     {
+        if (Server == null)
+        {
+            Server = GameServer.Server.Start();
+            NetConfig.HttpUrl = Server.Url;
+            Console.WriteLine("game server on " + Server.Url);
+        }
         _ = LuaFramework.Util.State;
         new GameObject("Data").AddComponent<DataManager>();
         new GameObject(UIManager.UI_ROOT);

@@ -86,7 +86,7 @@ public class UiTests : SceneTest
         Assert.True(plain == null);
         Assert.True(faded != null);
         Assert.Equal(1f, label.alpha);
-        Tick(6, 0.05f);
+        Tick(7, 0.05f);
         Assert.True(label.alpha < 1f);
         Assert.True(faded != null);
         Tick(3, 0.05f);

@@ -1,0 +1,210 @@
+// Stand-in for the game server's logic: one short handler per task key, each computing its data
+// from the request's content and a little in-memory state (props, pets, activity, team).
+// Props travel as "id:count,id:count"; 401 is coins, 402 diamonds, 700 pet food.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    public class Handlers
+    {
+        public const int COIN = 401, DIAMOND = 402, FOOD = 700, MAX_PET_POWER = 20;
+
+        public readonly Dictionary<int, Func<JsonObject, JsonObject>> ByKey = new Dictionary<int, Func<JsonObject, JsonObject>>();
+        private readonly Dictionary<int, int> props = new Dictionary<int, int> { { COIN, 1000 }, { DIAMOND, 100 }, { FOOD, 10 } };
+        private readonly Dictionary<int, int> petPower = new Dictionary<int, int>();
+        private readonly Dictionary<int, int> activityScore = new Dictionary<int, int> { { 1, 0 } };
+        private readonly System.Random random = new System.Random(7);
+        private int nextUserId = 1000, teamId, teamState, score = 1000, videoTimes = 5;
+        /// <summary>Each box's draw pool: prop id and count.</summary>
+        private static readonly int[][] pool = { new[] { COIN, 100 }, new[] { DIAMOND, 10 }, new[] { FOOD, 2 }, new[] { 3001, 1 } };
+
+        public Handlers()
+        {
+            ByKey[1] = Register;
+            ByKey[40] = BuyShop;
+            ByKey[214] = UseEgg;
+            ByKey[215] = UseEgg;
+            ByKey[216] = ActivityData;
+            ByKey[217] = VideoCountDown;
+            ByKey[218] = OperateDiamond;
+            ByKey[219] = SynthesisSkin;
+            ByKey[220] = FirstCharge;
+            ByKey[221] = NianShouData;
+            ByKey[222] = GivePetFood;
+            ByKey[300] = req => new JsonObject { ["seasonId"] = 1, ["score"] = score, ["rewardValue"] = Props(new[] { DIAMOND, 50 }) };
+            ByKey[301] = CreateTeam;
+            ByKey[302] = req => Team(req, 1);
+            ByKey[303] = req => Team(req, 0);
+            ByKey[304] = req => Team(req, teamState == 1 ? 2 : teamState);
+            ByKey[305] = Settlement;
+        }
+
+        private static int Int(JsonObject req, string key, int defaultValue = 0)
+        {
+            JsonNode node = req[key];
+            return node == null ? defaultValue : (int)node.GetValue<double>();
+        }
+
+        private int Count(int propId)
+        {
+            int n;
+            return props.TryGetValue(propId, out n) ? n : 0;
+        }
+
+        /// <summary>Adds id:count pairs to the props and returns them as a prop string.</summary>
+        private string Props(params int[][] changes)
+        {
+            foreach (int[] c in changes)
+            {
+                props[c[0]] = Count(c[0]) + c[1];
+            }
+            return string.Join(",", changes.Select(c => c[0] + ":" + c[1]));
+        }
+
+        /// <summary>The current count of each given prop, as a prop string.</summary>
+        private string Final(IEnumerable<int> ids)
+        {
+            return string.Join(",", ids.Distinct().Select(id => id + ":" + Count(id)));
+        }
+
+        private JsonObject Register(JsonObject req)
+        {
+            int userId = Int(req, "userId");
+            return new JsonObject { ["userId"] = userId != 0 ? userId : nextUserId++, ["nickName"] = (string)req["nickName"] ?? "" };
+        }
+
+        /// <summary>Buys num draw tokens (prop 500 + shopId) at 10 diamonds each.</summary>
+        private JsonObject BuyShop(JsonObject req)
+        {
+            int token = 500 + Int(req, "shopId"), num = Int(req, "num", 1);
+            if (Count(DIAMOND) < 10 * num)
+            {
+                return new JsonObject { ["code"] = 0, ["changeValue"] = "", ["finalValue"] = Final(new[] { DIAMOND, token }) };
+            }
+            string change = Props(new[] { DIAMOND, -10 * num }, new[] { token, num });
+            return new JsonObject { ["code"] = 1, ["changeValue"] = change, ["finalValue"] = Final(new[] { DIAMOND, token }) };
+        }
+
+        /// <summary>Draws num rewards from a box: openType 1 takes a token, 2 an ad view, 3 100 coins.</summary>
+        private JsonObject UseEgg(JsonObject req)
+        {
+            int eggId = Int(req, "eggId"), boxId = Int(req, "boxId"), num = Int(req, "num", 1), openType = Int(req, "openType", 1);
+            int[] cost = openType == 1 ? new[] { eggId, num } : openType == 3 ? new[] { COIN, 100 * num } : new[] { 0, 0 };
+            if (Count(cost[0]) < cost[1] || (openType == 2 && videoTimes < num))
+            {
+                return new JsonObject { ["code"] = 0, ["boxId"] = boxId, ["openType"] = openType };
+            }
+            videoTimes -= openType == 2 ? num : 0;
+            List<int[]> rewards = Enumerable.Range(0, num).Select(i => pool[random.Next(pool.Length)]).ToList();
+            string change = Props(new[] { cost[0], -cost[1] });
+            string reward = Props(rewards.ToArray());
+            return new JsonObject
+            {
+                ["code"] = 1, ["boxId"] = boxId, ["openType"] = openType, ["lastNum"] = openType == 2 ? videoTimes : Count(cost[0]),
+                ["changeValue"] = change, ["rewardValue"] = reward, ["exchangeValue"] = reward,
+                ["finalValue"] = Final(rewards.Select(r => r[0]).Append(cost[0])),
+            };
+        }
+
+        private JsonObject ActivityData(JsonObject req)
+        {
+            JsonArray list = new JsonArray();
+            foreach (KeyValuePair<int, int> a in activityScore)
+            {
+                list.Add(new JsonObject { ["activityId"] = a.Key, ["score"] = a.Value });
+            }
+            return new JsonObject { ["activityList"] = list };
+        }
+
+        private JsonObject VideoCountDown(JsonObject req)
+        {
+            return new JsonObject { ["a_times"] = videoTimes };
+        }
+
+        /// <summary>Adds num diamonds for a watched video (operateType 1) or spends them.</summary>
+        private JsonObject OperateDiamond(JsonObject req)
+        {
+            int num = Int(req, "num");
+            if (Int(req, "operateType", 1) == 1)
+            {
+                videoTimes = Math.Max(0, videoTimes - 1);
+                Props(new[] { DIAMOND, num });
+            }
+            else if (Count(DIAMOND) >= num)
+            {
+                Props(new[] { DIAMOND, -num });
+            }
+            return new JsonObject { ["diamond"] = Count(DIAMOND), ["a_times"] = videoTimes };
+        }
+
+        /// <summary>Turns 10 pieces (pieceId) into the skin with the same id less 2000.</summary>
+        private JsonObject SynthesisSkin(JsonObject req)
+        {
+            int pieceId = Int(req, "pieceId");
+            if (Count(pieceId) < 10)
+            {
+                return new JsonObject { ["code"] = 0, ["skinId"] = 0, ["changeValue"] = "" };
+            }
+            return new JsonObject { ["code"] = 1, ["skinId"] = pieceId - 2000, ["changeValue"] = Props(new[] { pieceId, -10 }) };
+        }
+
+        private JsonObject FirstCharge(JsonObject req)
+        {
+            return new JsonObject { ["userId"] = Int(req, "userId"), ["rewardValue"] = Props(new[] { DIAMOND, 60 }), ["finalValue"] = Final(new[] { DIAMOND }) };
+        }
+
+        private JsonObject NianShouData(JsonObject req)
+        {
+            return new JsonObject { ["activityId"] = 2, ["score"] = activityScore.GetValueOrDefault(2), ["isEnd"] = false };
+        }
+
+        /// <summary>Each food (700) gives the pet 2 power, up to 20.</summary>
+        private JsonObject GivePetFood(JsonObject req)
+        {
+            int petId = Int(req, "petId"), num = Math.Min(Int(req, "num", 1), Count(FOOD));
+            petPower[petId] = Math.Min(MAX_PET_POWER, petPower.GetValueOrDefault(petId) + 2 * num);
+            string change = Props(new[] { FOOD, -num });
+            return new JsonObject
+            {
+                ["changeValue"] = change, ["finalValue"] = Final(new[] { FOOD }),
+                ["petList"] = new JsonObject { ["petId"] = petId, ["petPower"] = petPower[petId] },
+            };
+        }
+
+        private JsonObject CreateTeam(JsonObject req)
+        {
+            teamId++;
+            teamState = 0;
+            return new JsonObject { ["teamId"] = teamId, ["score"] = score, ["state"] = teamState };
+        }
+
+        /// <summary>Moves the asked team to a state (0 idle, 1 matching, 2 matched).</summary>
+        private JsonObject Team(JsonObject req, int state)
+        {
+            if (Int(req, "teamId") != teamId)
+            {
+                throw new ArgumentException("no team " + Int(req, "teamId"));
+            }
+            teamState = state;
+            return new JsonObject { ["teamId"] = teamId, ["state"] = teamState, ["score"] = score };
+        }
+
+        /// <summary>A win adds 20 points and a loss takes 10; a pet in battle spends 1 power and may bring back food.</summary>
+        private JsonObject Settlement(JsonObject req)
+        {
+            bool win = Int(req, "isWin") == 1;
+            int petId = Int(req, "petId");
+            score = Math.Max(0, score + (win ? 20 : -10));
+            int power = petId == 0 ? 0 : petPower[petId] = Math.Max(0, petPower.GetValueOrDefault(petId, MAX_PET_POWER) - 1);
+            string change = win && petId != 0 ? Props(new[] { FOOD, 1 }) : "";
+            return new JsonObject
+            {
+                ["isWin"] = win ? 1 : 0, ["score"] = score, ["changeScore"] = win ? 20 : -10, ["petId"] = petId, ["petPower"] = power,
+                ["foodFlag"] = change.Length > 0 ? 1 : 0, ["changeValue"] = change, ["finalValue"] = Final(new[] { FOOD }),
+            };
+        }
+    }
+}
