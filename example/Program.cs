@@ -83,10 +83,10 @@ public static class Host
                     UnityEngine.Object.Instantiate(prefab).name = prefab.name;
                     break;
                 case "click":
-                    Find(words[1]).SendMessage("OnClick");
+                    UICamera.Tap(Find(words[1]));
                     break;
                 case "press":
-                    Find(words[1]).SendMessage("OnPress", bool.Parse(words[2]));
+                    UICamera.Press(Find(words[1]), bool.Parse(words[2]));
                     break;
                 case "show":
                     foreach (GameObject root in Engine.Roots())

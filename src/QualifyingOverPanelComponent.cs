@@ -207,7 +207,7 @@ public class QualifyingOverPanelComponent : MonoBehaviour
         UIManager.PopAll();
         UIManager.CreateUI(UIType.UI_Start);
 
-        Singleton<AdsManager>.Instance.showOpenScreenAds(BC.Ads.AdsManager.OpenSceenState.BACK_HOME);
+        Singleton<AdsManager>.Instance.showOpenScreenAds(AdsManager.OpenSceenState.BACK_HOME);
         // The client status is reset last, after navigating away from the panel.
         Singleton<QualifyingDataManager>.Instance.CurClientStatus = QualifyingClientStatus.NONE;
     }

@@ -9,6 +9,8 @@ public class UserDataManager : Singleton<UserDataManager>
     public string NickName = string.Empty;
     public int CoinNum;
     public int DiamondNum;
+    /// <summary>排位赛积分</summary>
+    public int QualifyingScore;
 
     /// <summary>读取保存的用户</summary>
     public void loadConfig()
@@ -17,5 +19,17 @@ public class UserDataManager : Singleton<UserDataManager>
         NickName = PlayerPrefs.GetString("NickName", string.Empty);
         CoinNum = PlayerPrefs.GetInt("CoinNum", 0);
         DiamondNum = PlayerPrefs.GetInt("DiamondNum", 0);
+    }
+
+    /// <summary>当前选择的皮肤</summary>
+    public int getSkinId()
+    {
+        return PlayerPrefs.GetInt("SkinId", 1);
+    }
+
+    /// <summary>当前选择的头像框</summary>
+    public int GetCurSelectBorder()
+    {
+        return PlayerPrefs.GetInt("BorderId", 1);
     }
 }

@@ -36,7 +36,7 @@ public abstract class SceneTest : IDisposable
         }
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Console.SetOut(console);
     }

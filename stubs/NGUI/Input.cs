@@ -46,3 +46,28 @@ public class UIEventListener : MonoBehaviour
         }
     }
 }
+
+/// <summary>The touch input: a tap is a press, a release and a click on the touched object.</summary>
+public static class UICamera
+{
+    public delegate void BoolDelegate(GameObject go, bool state);
+
+    /// <summary>Told of every press and release, whatever object it touches.</summary>
+    public static BoolDelegate onPress;
+
+    public static void Press(GameObject go, bool isPressed)
+    {
+        if (onPress != null)
+        {
+            onPress(go, isPressed);
+        }
+        go.SendMessage("OnPress", isPressed);
+    }
+
+    public static void Tap(GameObject go)
+    {
+        Press(go, true);
+        Press(go, false);
+        go.SendMessage("OnClick");
+    }
+}

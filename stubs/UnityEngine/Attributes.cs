@@ -7,4 +7,12 @@ namespace UnityEngine
     public sealed class SerializeField : Attribute
     {
     }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class TooltipAttribute : Attribute
+    {
+        public TooltipAttribute(string tooltip)
+        {
+        }
+    }
 }

@@ -1,0 +1,16 @@
+/// <summary>战斗奖励</summary>
+public class BattleManager : Singleton<BattleManager>
+{
+    /// <summary>每日金币奖励上限</summary>
+    public int RewardMax = 500;
+    /// <summary>今天已得的金币奖励</summary>
+    public int TodayTotalReward;
+    /// <summary>本局的金币奖励</summary>
+    public int Reward;
+
+    /// <summary>清掉本局奖励</summary>
+    public void resetReward()
+    {
+        Reward = 0;
+    }
+}

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// 道具数据: 服务器发来的道具串为 "id:数量,id:数量"
+/// </summary>
+public class PropVarDataManger : Singleton<PropVarDataManger>
+{
+    private Dictionary<int, int> props = new Dictionary<int, int>();
+
+    /// <summary>解析道具串, 同一道具可以出现多次</summary>
+    public List<PropVarDataItem> GetPropItemsFromPropStr(string propStr)
+    {
+        List<PropVarDataItem> items = new List<PropVarDataItem>();
+        foreach (string part in (propStr ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] pair = part.Split(':');
+            PropVarDataItem item = new PropVarDataItem();
+            item.propId = int.Parse(pair[0]);
+            item.propNum = int.Parse(pair[1]);
+            items.Add(item);
+        }
+        return items;
+    }
+
+    public int GetPropVarCountOfPropId(int propId)
+    {
+        int num;
+        return props.TryGetValue(propId, out num) ? num : 0;
+    }
+
+    /// <summary>收到奖励: finalValue 是奖励后每种道具的总数</summary>
+    public void HandleReceiveReward(string changeValue, string finalValue)
+    {
+        foreach (PropVarDataItem item in GetPropItemsFromPropStr(finalValue))
+        {
+            props[item.propId] = item.propNum;
+        }
+    }
+}
