@@ -5,4 +5,6 @@ public class GameValues : Singleton<GameValues>
 {
     /// <summary>本地玩家</summary>
     public GameObject player;
+    /// <summary>SDK 回调</summary>
+    public DeviceListener deviceListener = new DeviceListener();
 }

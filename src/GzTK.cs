@@ -48,6 +48,12 @@ public class GzTK
         TalkingDataGA.OnEvent(GzTkConstant.AD_ERROR_MONITOR, new Dictionary<string, object> { { "code", errorCode }, { "scene", scene } });
     }
 
+    /// <summary>广告展示结果: key 见 GzTkConstant, 附带判断时的错误码</summary>
+    public static void TKEventOfADShow(string key, ReturnData ret)
+    {
+        TalkingDataGA.OnEvent(GzTkConstant.AD_SHOW_LOGIC, new Dictionary<string, object> { { "key", key }, { "code", ret.getAdErrorCode() } });
+    }
+
     /// <summary>一局游戏结束</summary>
     public static void eventOfGameOver()
     {

@@ -9,5 +9,9 @@ public static class LuaBinder
     {
         GzTkConstantWrap.Register(L);
         JsonObjectWrap.Register(L);
+        Singleton_GzChannelWrap.Register(L);
+        GzChannelWrap.Register(L);
+        Singleton_AdsManagerWrap.Register(L);
+        Singleton_AvoidAdActivityWrap.Register(L);
     }
 }

@@ -11,6 +11,8 @@ public abstract class SceneTest : IDisposable
 {
     private readonly TextWriter console = Console.Out;
     private readonly StringWriter log = new StringWriter();
+    private readonly System.Collections.Generic.Dictionary<string, LitJson.JsonData> phone = new System.Collections.Generic.Dictionary<string, LitJson.JsonData>();
+    private readonly ChannelType channel = UmengUtils.m_channel;
 
     static SceneTest()
     {
@@ -36,8 +38,23 @@ public abstract class SceneTest : IDisposable
         }
     }
 
+    /// <summary>Changes the phone's answer for key until the test ends.</summary>
+    protected void SetPhone(string key, object value)
+    {
+        if (!phone.ContainsKey(key))
+        {
+            phone[key] = AndroidJavaObject.Settings[key];
+        }
+        AndroidJavaObject.Settings[key] = new LitJson.JsonData(value);
+    }
+
     public virtual void Dispose()
     {
+        foreach (var saved in phone)
+        {
+            AndroidJavaObject.Settings[saved.Key] = saved.Value;
+        }
+        UmengUtils.m_channel = channel;
         Console.SetOut(console);
     }
 }

@@ -17,16 +17,25 @@ namespace UnityEngine
             Debug.Log("[phone] new " + className + "(" + string.Join(", ", args) + ")");
         }
 
-        /// <summary>The phone's answer for key from phone.json, or defaultValue.</summary>
-        internal static string Setting(string key, string defaultValue)
+        /// <summary>The phone's settings, from phone.json; a tester may change them as the phone's state changes.</summary>
+        public static JsonData Settings
         {
-            if (s_Settings == null)
+            get
             {
-                string file = Path.Combine(AppContext.BaseDirectory, "phone.json");
-                s_Settings = File.Exists(file) ? JsonMapper.ToObject(File.ReadAllText(file)) : new JsonData();
-                s_Settings.SetJsonType(JsonType.Object);
+                if (s_Settings == null)
+                {
+                    string file = Path.Combine(AppContext.BaseDirectory, "phone.json");
+                    s_Settings = File.Exists(file) ? JsonMapper.ToObject(File.ReadAllText(file)) : new JsonData();
+                    s_Settings.SetJsonType(JsonType.Object);
+                }
+                return s_Settings;
             }
-            return s_Settings.ContainsKey(key) ? s_Settings[key].ToString() : defaultValue;
+        }
+
+        /// <summary>The phone's answer for key, or defaultValue.</summary>
+        public static string Setting(string key, string defaultValue)
+        {
+            return Settings.ContainsKey(key) ? Settings[key].ToString() : defaultValue;
         }
 
         private T Answer<T>(string method, object[] args)
