@@ -2,10 +2,10 @@
 PetDataDicSystem = {}
 
 local MAX_POWER = 20
--- 宠物 id 4000 - 4020, 模型名 pet_<id>, 技能 id 比宠物序号大 10000
+-- 宠物 id 4000 - 4020, 模型名 pet_<id>, 技能 id 为 10000 加技能表中的 1 - 3
 local config = {}
 for id = 4000, 4020 do
-    config[id] = { model = "pet_" .. id, skillId = 10001 + id - 4000, maxPower = MAX_POWER }
+    config[id] = { model = "pet_" .. id, skillId = 10001 + (id - 4000) % 3, maxPower = MAX_POWER }
 end
 
 local curPetId = 0

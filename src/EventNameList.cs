@@ -9,4 +9,5 @@ public class EventNameList
     public const string eEventTipsDefeat = "eEventTipsDefeat";
     public const string eEventTipsSkill = "eEventTipsSkill";
     public const string eEventUIWarningEnd = "eEventUIWarningEnd";
+    public const string eEventSyncNewEmail = "eEventSyncNewEmail";
 }

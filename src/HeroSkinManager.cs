@@ -378,7 +378,7 @@ public class HeroSkinManager : Singleton<HeroSkinManager>
                 SkinItemConfig result = new SkinItemConfig();
                 result.heroId = temp.heroType;
                 result.skinNum = temp.heroSkin;
-                result.skinNum = temp.heroSkin;
+                result.id = temp.id;
                 // Assumes the skin's hero is configured; if getHeroInformationById returns null,
                 // the following reads throw.
                 HeroJsonInformationItem heroItem = HeroSkinHgoods.instance.getHeroInformationById(result.heroId);

@@ -7,11 +7,26 @@ public class LoginPanelManager : MonoBehaviour
     public UILabel inputLabel;
     /// <summary>开始按钮的文字</summary>
     public UILabel startLabel;
+    public UILabel goldLabel;
+    public UILabel diamondLabel;
 
     void Start()
     {
         inputLabel.text = Singleton<UserDataManager>.Instance.NickName;
         startLabel.text = Singleton<LanguageManager>.Instance.getLanguageByTID("start_game");
+    }
+
+    /// <summary>显示金币和钻石</summary>
+    public void showGoldAndDiamondUI()
+    {
+        goldLabel.text = Singleton<UserDataManager>.Instance.CoinNum.ToString();
+        diamondLabel.text = Singleton<UserDataManager>.Instance.DiamondNum.ToString();
+    }
+
+    /// <summary>打开选择英雄界面</summary>
+    public void openChooseHeroPanel()
+    {
+        UIManager.CreateUI(UIType.UI_ChooseHeroPanel);
     }
 
     /// <summary>按当前模式开始联网游戏</summary>

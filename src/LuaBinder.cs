@@ -13,5 +13,6 @@ public static class LuaBinder
         GzChannelWrap.Register(L);
         Singleton_AdsManagerWrap.Register(L);
         Singleton_AvoidAdActivityWrap.Register(L);
+        HeroSkinManagerWrap.Register(L);
     }
 }

@@ -22,6 +22,29 @@ public class PropVarDataManger : Singleton<PropVarDataManger>
         return items;
     }
 
+    /// <summary>这个道具和数量, 没有时为 null</summary>
+    public PropVarDataItem GetPropVarDataItemOfPropId(int propId)
+    {
+        int num;
+        if (!props.TryGetValue(propId, out num))
+        {
+            return null;
+        }
+        PropVarDataItem item = new PropVarDataItem();
+        item.propId = propId;
+        item.propNum = num;
+        return item;
+    }
+
+    /// <summary>按变化量 (道具串) 加减道具</summary>
+    public void RefreshAllPropStr(string changeValue)
+    {
+        foreach (PropVarDataItem item in GetPropItemsFromPropStr(changeValue))
+        {
+            props[item.propId] = GetPropVarCountOfPropId(item.propId) + item.propNum;
+        }
+    }
+
     public int GetPropVarCountOfPropId(int propId)
     {
         int num;

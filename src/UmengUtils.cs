@@ -4,4 +4,12 @@ using System;
 public class UmengUtils
 {
     public static ChannelType m_channel = (ChannelType)Enum.Parse(typeof(ChannelType), Environment.GetEnvironmentVariable("GAME_CHANNEL") ?? "GP");
+
+    public static UmengUtils m_builder = new UmengUtils();
+
+    /// <summary>发一个统计事件</summary>
+    public void SendMessageByID(GAEventType eventType)
+    {
+        Umeng.Analytics.Event(eventType.ToString());
+    }
 }

@@ -5,6 +5,9 @@ using UnityEngine;
 /// </summary>
 public class UserDataManager : Singleton<UserDataManager>
 {
+    /// <summary>新用户的皮肤</summary>
+    public const int DEFAULT_SKIN_ID = 101;
+
     public int UserId;
     public string NickName = string.Empty;
     public int CoinNum;
@@ -24,7 +27,61 @@ public class UserDataManager : Singleton<UserDataManager>
     /// <summary>当前选择的皮肤</summary>
     public int getSkinId()
     {
-        return PlayerPrefs.GetInt("SkinId", 1);
+        return PlayerPrefs.GetInt("SkinId", DEFAULT_SKIN_ID);
+    }
+
+    public void setSkinId(int skinId)
+    {
+        PlayerPrefs.SetInt("SkinId", skinId);
+    }
+
+    /// <summary>解锁皮肤 (拥有), isSave 时保存</summary>
+    public void setUnlockSkinId(int skinId, bool isSave = true)
+    {
+        foreach (HeroSkinSystem system in Singleton<HeroSkinManager>.Instance.skinSystemList)
+        {
+            HeroSkinSingleItem skin = system.getSingleItemBySkinNum(skinId);
+            if (skin != null)
+            {
+                skin.heroSkinData.enable = true;
+                system._new = true;
+                system.heroSkinNexusItem.isNew = true;
+            }
+        }
+        if (isSave)
+        {
+            HeroSkinServerData.saveFromManager();
+        }
+    }
+
+    /// <summary>注册过 (有用户 id) 即和服务器同步过</summary>
+    public UserSynchroizedType getUserSynchroizedType()
+    {
+        return UserId != 0 ? UserSynchroizedType.SynchronizedFinish : UserSynchroizedType.NotSynchronized;
+    }
+
+    /// <summary>新手引导 key 走到第 step 步 (只前进)</summary>
+    public void StartForceLogic(string key, int step)
+    {
+        if (PlayerPrefs.GetInt(key, 0) < step)
+        {
+            PlayerPrefs.SetInt(key, step);
+        }
+    }
+
+    /// <summary>同步过用户数据后, 检查新邮件</summary>
+    public void TrySyncNewEamil()
+    {
+        if (getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish)
+        {
+            EventDispatcher.instance.InvokeEvent(EventNameList.eEventSyncNewEmail);
+        }
+    }
+
+    /// <summary>正在进行的活动</summary>
+    public System.Collections.Generic.List<AllActivityVarItem> GetActivityVarItems()
+    {
+        return Singleton<AllActivityVarSystem>.Instance.GetAllItems().FindAll(i => i.IsActivityOpen());
     }
 
     /// <summary>当前选择的头像框</summary>

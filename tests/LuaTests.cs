@@ -61,12 +61,12 @@ end
         Assert.False(border.gameObject.activeSelf);
 
         UISprite head = new GameObject("head").AddComponent<UISprite>();
-        GzLoadAtlasManager.Instance.SetHeadSprite(head, "hero_2");
-        Assert.Equal("hero_2", head.spriteName);
+        GzLoadAtlasManager.Instance.SetHeadSprite(head, "hero_102");
+        Assert.Equal("hero_102", head.spriteName);
         Assert.Same(GzLoadAtlasManager.Instance.atlasDic["heroHead"], head.atlas);
-        Assert.False(GzLoadAtlasManager.Instance.SetAtlasAndSprite(head, "heroHead", "no_such_sprite", "hero_1"));
-        Assert.Equal("hero_1", head.spriteName);
-        Assert.False(GzLoadAtlasManager.Instance.SetAtlasAndSprite(head, "noSuchAtlas", "hero_2"));
+        Assert.False(GzLoadAtlasManager.Instance.SetAtlasAndSprite(head, "heroHead", "no_such_sprite", "hero_101"));
+        Assert.Equal("hero_101", head.spriteName);
+        Assert.False(GzLoadAtlasManager.Instance.SetAtlasAndSprite(head, "noSuchAtlas", "hero_102"));
         Assert.False(GzLoadAtlasManager.Instance.atlasDic.ContainsKey("noSuchAtlas"));
     }
 
@@ -76,7 +76,7 @@ end
         Util.CallMethod("PetDataDicSystem", "SetCurPetOfTest", 4003);
         Assert.True(UnityLuaTools.getBoolValueOfLua("PetDataDicSystem", "IsUsePet"));
         Assert.Equal(4003, UnityLuaTools.getIntValueOfLua("PetDataDicSystem", "GetCurChoosePetId"));
-        Assert.Equal(10004, UnityLuaTools.getIntValueOfLua("PetDataDicSystem", "GetCurChoosePetSkillId"));
+        Assert.Equal(10001, UnityLuaTools.getIntValueOfLua("PetDataDicSystem", "GetCurChoosePetSkillId"));
         Util.CallMethod("PetDataDicSystem", "SetCurPetPower", 4003, 7);
         Assert.Equal(new object[] { 7.0, 20.0 }, Util.CallMethod("PetDataDicSystem", "GetPetPowerData", 4003));
         Assert.Equal("pet_4003", Util.CallMethod("PetDataDicSystem", "GetChoosePetModelName")[0]);

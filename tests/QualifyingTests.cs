@@ -166,13 +166,13 @@ public class QualifyingTests : SceneTest
         QualifyingOverPanelComponent panel = LoadPanel();
         panel.RefreshPlayerIcon(new List<ScoreData>
         {
-            new ScoreData { eid = 3, icon = 2, name = "other", killed = 1 },
-            new ScoreData { eid = 7, icon = 3, name = "me", killed = 4 },
+            new ScoreData { eid = 3, icon = 102, name = "other", killed = 1 },
+            new ScoreData { eid = 7, icon = 103, name = "me", killed = 4 },
             new ScoreData { eid = 8, icon = 42, name = "unknown", killed = 0 },
         });
         Assert.Equal("me", Text(panel, "bg/content/players/player1/name"));
         Assert.Equal("4", Text(panel, "bg/content/players/player1/killed"));
-        Assert.Equal("hero_3", panel.transform.Find("bg/content/players/player1/icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("hero_103", panel.transform.Find("bg/content/players/player1/icon").GetComponent<UISprite>().spriteName);
         Assert.Equal("border_2", panel.transform.Find("bg/content/players/player1/border").GetComponent<UISprite>().spriteName);
         Assert.False(panel.transform.Find("bg/content/players/player2/border").gameObject.activeSelf);
         Assert.Equal("", Text(panel, "bg/content/players/player3/name"));

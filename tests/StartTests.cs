@@ -83,7 +83,7 @@ public class StartTests : SceneTest
         UIClass store = UIManager.CreateUI(UIType.UI_DiamondStore);
         Assert.Equal("DiamondStorePanel(Clone)", store.obj.name);
         Assert.Same(store.obj, UIManager.GetStackTopObj());
-        Assert.Null(UIManager.CreateUI(UIType.UI_ChooseHeroPanel));
+        Assert.Null(UIManager.CreateUIOfLua("NoSuchPanel"));
 
         UIManager.PopUI();
         Assert.Equal(1, listener.shown);

@@ -1,6 +1,6 @@
 // Stand-in for the game server's logic: one short handler per task key, each computing its data
 // from the request's content and a little in-memory state (props, pets, activity, team).
-// Props travel as "id:count,id:count"; 401 is coins, 402 diamonds, 700 pet food.
+// Props travel as "id:count,id:count"; 401 is coins, 402 diamonds, 700 pet food, 2161 pieces of skin 161.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,16 +10,16 @@ namespace GameServer
 {
     public class Handlers
     {
-        public const int COIN = 401, DIAMOND = 402, FOOD = 700, MAX_PET_POWER = 20;
+        public const int COIN = 401, DIAMOND = 402, FOOD = 700, PIECE_161 = 2161, MAX_PET_POWER = 20;
 
         public readonly Dictionary<int, Func<JsonObject, JsonObject>> ByKey = new Dictionary<int, Func<JsonObject, JsonObject>>();
-        private readonly Dictionary<int, int> props = new Dictionary<int, int> { { COIN, 1000 }, { DIAMOND, 100 }, { FOOD, 10 } };
+        private readonly Dictionary<int, int> props = new Dictionary<int, int> { { COIN, 1000 }, { DIAMOND, 100 }, { FOOD, 10 }, { PIECE_161, 10 } };
         private readonly Dictionary<int, int> petPower = new Dictionary<int, int>();
         private readonly Dictionary<int, int> activityScore = new Dictionary<int, int> { { 1, 0 } };
         private readonly System.Random random = new System.Random(7);
         private int nextUserId = 1000, teamId, teamState, score = 1000, videoTimes = 5;
         /// <summary>Each box's draw pool: prop id and count.</summary>
-        private static readonly int[][] pool = { new[] { COIN, 100 }, new[] { DIAMOND, 10 }, new[] { FOOD, 2 }, new[] { 3001, 1 } };
+        private static readonly int[][] pool = { new[] { COIN, 100 }, new[] { DIAMOND, 10 }, new[] { FOOD, 2 }, new[] { PIECE_161, 5 } };
 
         public Handlers()
         {

@@ -65,10 +65,10 @@ namespace LuaInterface
             return 2;
         }
 
-        /// <summary>Turns a .NET exception into a Lua error for the calling script.</summary>
-        public static int toluaL_exception(IntPtr L, Exception e, object o = null)
+        /// <summary>Turns a .NET exception into a Lua error for the calling script; with no object, msg replaces the message.</summary>
+        public static int toluaL_exception(IntPtr L, Exception e, object o = null, string msg = null)
         {
-            return luaL_throw(L, e.Message);
+            return luaL_throw(L, o == null && msg != null ? msg : e.Message);
         }
     }
 }

@@ -133,6 +133,16 @@ namespace LuaInterface
             throw new LuaException("bad argument #" + stackPos + " (" + typeof(T).Name + " expected, got " + (o == null ? "nil" : o.GetType().Name) + ")");
         }
 
+        public static object CheckObject(IntPtr L, int stackPos, Type type)
+        {
+            object o = ToObject(L, stackPos);
+            if (o == null || type.IsInstanceOfType(o))
+            {
+                return o;
+            }
+            throw new LuaException("bad argument #" + stackPos + " (" + type.Name + " expected, got " + o.GetType().Name + ")");
+        }
+
         public static void CheckArgsCount(IntPtr L, int count)
         {
             int n = LuaDLL.lua_gettop(L);

@@ -52,6 +52,16 @@ namespace UnityEngine
         }
     }
 
+    public static class LayerMask
+    {
+        private static readonly string[] s_Layers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+
+        public static int NameToLayer(string layerName)
+        {
+            return Array.IndexOf(s_Layers, layerName);
+        }
+    }
+
     public static class Screen
     {
         public static int width = 1280;

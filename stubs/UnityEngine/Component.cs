@@ -44,6 +44,11 @@ namespace UnityEngine
             return gameObject.GetComponents<T>();
         }
 
+        public T GetComponentInParent<T>()
+        {
+            return gameObject.GetComponentInParent<T>();
+        }
+
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             return gameObject.GetComponentInChildren<T>(includeInactive);

@@ -157,6 +157,20 @@ namespace UnityEngine
             return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c);
         }
 
+        /// <summary>The first T on this object or a parent.</summary>
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T found = t.gameObject.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return default(T);
+        }
+
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             T[] all = GetComponentsInChildren<T>(includeInactive);

@@ -38,5 +38,11 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
+        public bool isPlaying;
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
     }
 }
