@@ -83,17 +83,17 @@ public static class Host
                     UnityEngine.Object.Instantiate(prefab).name = prefab.name;
                     break;
                 case "click":
-                    UICamera.Tap(Find(words[1]));
+                    UICamera.Tap(Find(Rest(words, 1, words.Length)));
                     break;
                 case "press":
-                    UICamera.Press(Find(words[1]), bool.Parse(words[2]));
+                    UICamera.Press(Find(Rest(words, 1, words.Length - 1)), bool.Parse(words[words.Length - 1]));
                     break;
                 case "show":
                     foreach (GameObject root in Engine.Roots())
                     {
                         if (words.Length == 1 || root.name == words[1].Split('/')[0])
                         {
-                            Show(words.Length == 1 ? root.transform : Find(words[1]).transform, 0);
+                            Show(words.Length == 1 ? root.transform : Find(Rest(words, 1, words.Length)).transform, 0);
                         }
                     }
                     break;
@@ -107,6 +107,12 @@ public static class Host
             Console.WriteLine("error: " + e.Message);
         }
         return true;
+    }
+
+    /// <summary>Words from..to-1 joined again: a path may hold spaces.</summary>
+    private static string Rest(string[] words, int from, int to)
+    {
+        return string.Join(" ", words, from, to - from);
     }
 
     /// <summary>The scene object at a path such as "root/child/leaf", active or not.</summary>

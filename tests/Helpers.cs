@@ -22,6 +22,7 @@ public abstract class SceneTest : IDisposable
     protected SceneTest()
     {
         Engine.Reset();
+        PlayerPrefs.DeleteAll();
         Console.SetOut(log);
     }
 

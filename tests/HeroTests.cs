@@ -1,0 +1,166 @@
+using System.Linq;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+public class HeroTests : SceneTest
+{
+    private static HeroSkinManager Catalogue()
+    {
+        HeroSkinManager manager = Singleton<HeroSkinManager>.Instance;
+        manager.clearData();
+        manager.initData();
+        return manager;
+    }
+
+    [Fact]
+    public void CatalogueBuildsOnceFromConfigAndKeepsSavedOwnership()
+    {
+        HeroSkinManager manager = Catalogue();
+        Assert.Equal(4, manager.getHasHeros());
+        manager.initData();
+        Assert.Equal(4, manager.getHasHeros());
+        Assert.True(manager.isHasSkin(101, 101));
+        Assert.True(manager.getSkinSystem(102).isHasHero());
+        Assert.False(manager.getSkinSystem(103).isHasHero());
+        Assert.False(manager.setSelectHeroSkin(103, 103));
+        Assert.True(manager.setSelectHeroSkin(102, 102));
+        Assert.Equal(102, Singleton<UserDataManager>.Instance.getSkinId());
+        Assert.Equal(new[] { 269, 386 }, manager.GetSpriteWDByHero(101));
+        Assert.Equal(6, HeroSkinManager.GetHeroOrigin(161));
+        Assert.Equal(1, HeroSkinManager.GetHeroSta(161));
+        Assert.Equal("英雄 4 个, 皮肤 4 个", manager.getMessage());
+
+        SkinItemConfig config = manager.getSkinItemConfig(102);
+        Assert.Equal(102, config.id);
+        Assert.Equal(102, config.heroId);
+        Assert.Equal("3", config.skillIds);
+        Assert.True(config.hasWiQiIcon());
+
+        Singleton<UserDataManager>.Instance.setUnlockSkinId(103);
+        manager.SetHeroSkinNew(103);
+        manager = Catalogue();
+        Assert.True(manager.isHasSkin(103, 103));
+        Assert.Equal(500, manager.getSkinSystem(103).getSingleItemBySkinNum(103).showPrice.price);
+    }
+
+    [Fact]
+    public void UnknownHeroesAndSkinsAreAbsent()
+    {
+        HeroSkinManager manager = Catalogue();
+        Assert.False(manager.isHasHero(999));
+        Assert.Null(manager.getSkinNexus(999));
+        Assert.False(manager.isHasSkin(101, 999));
+        Assert.False(manager.setSelectHeroSkin(999, 999));
+        Assert.Null(manager.GetSpriteWDByHero(999));
+        Assert.Null(manager.getSkinItemConfig(999));
+        Assert.Equal(0, manager.HeroHasNum());
+        Assert.Equal(12, manager.HeroNoNum());
+    }
+
+    [Fact]
+    public void LuaReachesTheCatalogueThroughItsWrap()
+    {
+        HeroSkinManager manager = Catalogue();
+        Util.State.DoString("LuaTest = LuaTest or {} function LuaTest.Hero(m) return m:isHasHero(101), m:isHasHero(999), HeroSkinManager.GetHeroOrigin(161), HeroSkinManager.HERO_SKIN_STA_PIECE, m.CurSelectHero end", "test");
+        Assert.Equal(new object[] { true, false, 6.0, 6.0, 0.0 }, Util.CallMethod("LuaTest", "Hero", manager));
+    }
+
+    private ChooseHeroPanel OpenScreen()
+    {
+        Host.Boot();
+        Catalogue();
+        Tick();
+        UICamera.Tap(UIManager.GetUI(UIType.UI_Start).transform.Find("HeroBtn").gameObject);
+        Tick(10);
+        return UIManager.GetUI(UIType.UI_ChooseHeroPanel).GetComponent<ChooseHeroPanel>();
+    }
+
+    private static string Text(ChooseHeroPanel panel, string path)
+    {
+        return panel.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void HeroScreenSelectsAndConfirmsAHero()
+    {
+        PlayerPrefs.SetInt("SkinId", 101);
+        ChooseHeroPanel panel = OpenScreen();
+        Assert.Equal(2, panel.allHeroHead.Count);
+        Assert.Equal("军刀猫", Text(panel, "HeroName"));
+        Assert.Equal("向前冲刺", Text(panel, "SkillDes/info1"));
+        Assert.True(panel.transform.Find("selected_icon").gameObject.activeSelf);
+
+        UICamera.Tap(panel.allHeroHead[1].gameObject);
+        Assert.Equal("泰拉", Text(panel, "HeroName"));
+        Assert.Equal("char_102", panel.transform.Find("HeroSkin").GetComponent<UISprite>().spriteName);
+        Assert.Equal("weapon_1", panel.transform.Find("skillAndHp/skillicon1").GetComponent<UISprite>().spriteName);
+        Assert.True(panel.transform.Find("SureButton").gameObject.activeSelf);
+        UICamera.Tap(panel.transform.Find("SureButton").gameObject);
+        Assert.Equal(102, Singleton<UserDataManager>.Instance.getSkinId());
+        Assert.Same(panel.allHeroHead[1], panel.lastSelectedHead);
+        Assert.False(panel.allHeroHead[0].selectedBorder.activeSelf);
+    }
+
+    [Fact]
+    public void PiecesShowProgressUntilEnoughThenBuildTheSkin()
+    {
+        GameServer.Server server = GameServer.Server.Start();
+        NetConfig.HttpUrl = server.Url;
+        try
+        {
+            Singleton<PropVarDataManger>.Instance.RefreshAllPropStr("2161:3");
+            ChooseHeroPanel panel = OpenScreen();
+            HeroHead pieceHero = panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 161);
+            UICamera.Tap(pieceHero.gameObject);
+            Assert.Equal("[b12c08]3[04285d]/10", Text(panel, "Piece/pictureLabel"));
+            Assert.True(panel.transform.Find("ToGetButton").gameObject.activeSelf);
+            Assert.False(panel.transform.Find("CompositeButton").gameObject.activeSelf);
+
+            Singleton<PropVarDataManger>.Instance.RefreshAllPropStr("2161:7");
+            UICamera.Tap(pieceHero.gameObject);
+            Assert.True(panel.transform.Find("CompositeButton").gameObject.activeSelf);
+            UICamera.Tap(panel.transform.Find("CompositeButton").gameObject);
+            NetTests.TickUntil(() => Singleton<HeroSkinManager>.Instance.isHasSkin(161, 161));
+            Assert.Equal(0, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(2161));
+            Assert.True(Singleton<HeroSkinManager>.Instance.getSkinSystem(161)._new);
+            Assert.Equal("合成成功", UIManager.Root.transform.Find("TipsPanel(Clone)/Label").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void HoldingTheFeedButtonRaisesTheBarAndSendsOneRequest()
+    {
+        GameServer.Server server = GameServer.Server.Start();
+        NetConfig.HttpUrl = server.Url;
+        try
+        {
+            Util.CallMethod("PetDataDicSystem", "SetCurPetOfTest", 4001);
+            Util.CallMethod("PetDataDicSystem", "SetCurPetPower", 4001, 10);
+            Singleton<PropVarDataManger>.Instance.HandleReceiveReward("", "700:10");
+            ChooseHeroPanel panel = OpenScreen();
+            UIProgressBar bar = panel.transform.Find("petSetting/petPowerProgressGo/petPowerBg").GetComponent<UIProgressBar>();
+            Assert.Equal(0.5f, bar.value);
+            Assert.NotNull(panel.transform.Find("petSetting/petGo/model"));
+            GameObject feed = panel.transform.Find("petSetting/petPowerProgressGo/giveFoodBtn").gameObject;
+            UICamera.Press(feed, true);
+            Tick(30);
+            Assert.True(bar.value > 0.5f);
+            UICamera.Press(feed, false);
+            NetTests.TickUntil(() => Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700) < 10);
+            Assert.Single(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => url.Contains("key=222"));
+            Assert.Contains("\"num\":3", Singleton<NetManager>.Instance.m_dicHttpUrls.Values.First(url => url.Contains("key=222")));
+            Assert.Equal(7, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700));
+            Assert.Equal("6/20", Text(panel, "petSetting/petPowerProgressGo/petPowerBg/progressLb"));
+        }
+        finally
+        {
+            Util.CallMethod("PetDataDicSystem", "ClearPet");
+            server.Stop();
+        }
+    }
+}
