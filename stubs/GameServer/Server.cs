@@ -54,9 +54,16 @@ namespace GameServer
                 }
                 string body = Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString();
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
-                context.Response.ContentType = "application/json; charset=utf-8";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
+                try
+                {
+                    context.Response.ContentType = "application/json; charset=utf-8";
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // The server was stopped, or the client went away, while answering.
+                }
             }
         }
 

@@ -95,9 +95,11 @@ namespace UnityEngine
             {
                 mb.RunCoroutines(true);
             }
-            foreach (KeyValuePair<Object, float> item in s_Destroy.ToArray())
+            // Objects destroyed from OnDestroy go in the same frame.
+            List<KeyValuePair<Object, float>> due;
+            while ((due = s_Destroy.FindAll(item => item.Value <= Time.time)).Count > 0)
             {
-                if (item.Value <= Time.time)
+                foreach (KeyValuePair<Object, float> item in due)
                 {
                     s_Destroy.Remove(item);
                     item.Key.DestroyNow();

@@ -4,11 +4,22 @@ namespace UnityEngine
     public class Material : Object
     {
         public int renderQueue = 3000;
+        public Texture mainTexture;
 
         public Material(Material source)
         {
             name = source.name;
             renderQueue = source.renderQueue;
+            mainTexture = source.mainTexture;
+        }
+
+        /// <summary>Only the main texture is kept.</summary>
+        public void SetTexture(string name, Texture texture)
+        {
+            if (name == "_MainTex")
+            {
+                mainTexture = texture;
+            }
         }
 
         public Material()
@@ -34,6 +45,14 @@ namespace UnityEngine
                 return m_Instance;
             }
         }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class Collider : Component
+    {
     }
 
     public class ParticleSystem : Component
