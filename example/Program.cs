@@ -164,6 +164,10 @@ public static class Host
         {
             sb.Append(" at " + go.transform.localPosition);
         }
+        if (go.transform.localEulerAngles != Vector3.zero)
+        {
+            sb.Append(" turned " + go.transform.localEulerAngles);
+        }
         foreach (UILabel label in go.GetComponents<UILabel>())
         {
             sb.Append(" [label \"" + label.text + "\"" + (label.enabled ? "" : " hidden") + "]");

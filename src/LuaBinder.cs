@@ -14,5 +14,7 @@ public static class LuaBinder
         Singleton_AdsManagerWrap.Register(L);
         Singleton_AvoidAdActivityWrap.Register(L);
         HeroSkinManagerWrap.Register(L);
+        UserDataManagerWrap.Register(L);
+        RotaryCtrlWrap.Register(L);
     }
 }

@@ -6,6 +6,17 @@ using System.Collections.Generic;
 public class PropVarDataManger : Singleton<PropVarDataManger>
 {
     private Dictionary<int, int> props = new Dictionary<int, int>();
+    private List<PropDicItem> propDic;
+
+    /// <summary>道具表中的配置, 没有为 null</summary>
+    public PropDicItem GetPropDicItem(int propId)
+    {
+        if (propDic == null)
+        {
+            propDic = LitJson.JsonMapper.ToObject<List<PropDicItem>>(UnityEngine.Resources.Load<UnityEngine.TextAsset>("Config/PropDic").text);
+        }
+        return propDic.Find(p => p.id == propId);
+    }
 
     /// <summary>解析道具串, 同一道具可以出现多次</summary>
     public List<PropVarDataItem> GetPropItemsFromPropStr(string propStr)

@@ -30,6 +30,12 @@ public class UIWidget : MonoBehaviour
         get { return mHeight; }
         set { mHeight = value; }
     }
+
+    public void SetDimensions(int w, int h)
+    {
+        width = w;
+        height = h;
+    }
 }
 
 public class UILabel : UIWidget
