@@ -56,6 +56,7 @@ public static class Host
                     for (int i = 0; i < frames; i++)
                     {
                         Engine.RunFrame(dt);
+                        System.Threading.Thread.Sleep((int)(dt * 1000));
                     }
                     break;
                 case "new":

@@ -28,6 +28,7 @@ public class DataManager : MonoBehaviour
     public void Start2()
     {
         Singleton<UserDataManager>.Instance.loadConfig();
+        Singleton<UserDataManager>.Instance.syncUserData();
         Singleton<HeroSkinManager>.Instance.initData();
         UIManager.CreateUI(UIType.UI_Start);
     }

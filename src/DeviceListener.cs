@@ -8,7 +8,7 @@ public class DeviceListener
         IronSourceEvents.onRewardedVideoAdRewardedEvent += onRewarded;
     }
 
-    void onRewarded()
+    static void onRewarded()
     {
         Singleton<AdsManager>.Instance.showLoginVideoComplete();
     }

@@ -9,6 +9,8 @@ public class LoginPanelManager : MonoBehaviour
     public UILabel startLabel;
     public UILabel goldLabel;
     public UILabel diamondLabel;
+    /// <summary>今天还能看的广告次数</summary>
+    public UILabel vedioAdCountLabel;
 
     void Start()
     {
@@ -21,6 +23,11 @@ public class LoginPanelManager : MonoBehaviour
     {
         goldLabel.text = Singleton<UserDataManager>.Instance.CoinNum.ToString();
         diamondLabel.text = Singleton<UserDataManager>.Instance.DiamondNum.ToString();
+    }
+
+    public void setVedioAdCount(int count)
+    {
+        vedioAdCountLabel.text = count.ToString();
     }
 
     /// <summary>打开选择英雄界面</summary>

@@ -65,6 +65,12 @@ public class PropVarDataManger : Singleton<PropVarDataManger>
     /// <summary>收到奖励: finalValue 是奖励后每种道具的总数</summary>
     public void HandleReceiveReward(string changeValue, string finalValue)
     {
+        InitDataFromHttp40(finalValue);
+    }
+
+    /// <summary>按服务器给的总数 (道具串) 设置道具</summary>
+    public void InitDataFromHttp40(string finalValue)
+    {
         foreach (PropVarDataItem item in GetPropItemsFromPropStr(finalValue))
         {
             props[item.propId] = item.propNum;

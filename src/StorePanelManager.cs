@@ -5,6 +5,13 @@ public class StorePanelManager : MonoBehaviour
 {
     public UIType storeType = UIType.UI_DiamondStore;
     public UILabel title;
+    /// <summary>关闭后回到的界面</summary>
+    public UIType fromType;
+
+    public void SetFromType(UIType type)
+    {
+        fromType = type;
+    }
 
     public void SetStoreType(UIType type)
     {

@@ -12,6 +12,8 @@ public class UserDataManager : Singleton<UserDataManager>
     public string NickName = string.Empty;
     public int CoinNum;
     public int DiamondNum;
+    /// <summary>看广告得的钻石, 0 为用界面的默认值</summary>
+    public int adDiamondNum;
     /// <summary>排位赛积分</summary>
     public int QualifyingScore;
 
@@ -22,6 +24,30 @@ public class UserDataManager : Singleton<UserDataManager>
         NickName = PlayerPrefs.GetString("NickName", string.Empty);
         CoinNum = PlayerPrefs.GetInt("CoinNum", 0);
         DiamondNum = PlayerPrefs.GetInt("DiamondNum", 0);
+    }
+
+    /// <summary>和服务器同步: 注册 (没有 id 时得到新的 id), 取得金币钻石和道具</summary>
+    public void syncUserData()
+    {
+        JsonObject json = new JsonObject();
+        json.encode("userId", UserId);
+        json.encode("nickName", NickName);
+        Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_REGISTER, json, string.Empty, onSyncUserData);
+    }
+
+    void onSyncUserData(NetData netData)
+    {
+        if (!netData._isSuccess)
+        {
+            return;
+        }
+        LitJson.JsonData data = LitJson.JsonMapper.ToObject(netData._data)["data"];
+        UserId = (int)data["userId"];
+        PlayerPrefs.SetInt("UserId", UserId);
+        Singleton<PropVarDataManger>.Instance.InitDataFromHttp40((string)data["finalValue"]);
+        CoinNum = Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(401);
+        DiamondNum = Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(402);
+        EventDispatcher.instance.InvokeEvent(EventNameList.eEventRefreshHomeGlodAndDiamond);
     }
 
     /// <summary>当前选择的皮肤</summary>

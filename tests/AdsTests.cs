@@ -67,7 +67,7 @@ public class AdsTests : SceneTest
         UmengUtils.m_channel = ChannelType.GP;
         PlayerPrefs.SetInt("GDPR_HAD_AGREED", 1);
         PlayerPrefs.SetInt("GDPR_AGREED_COLLECT_DATA", 1);
-        AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
+        IronSourceUtils.initAD();
         Assert.Contains("[ironsource] consent True", Log);
         Assert.Contains("[ironsource] init YOUR_IRONSOURCE_APP_KEY rewardedVideo", Log);
 

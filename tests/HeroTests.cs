@@ -5,6 +5,19 @@ using Xunit;
 
 public class HeroTests : SceneTest
 {
+    private readonly GameServer.Server server = GameServer.Server.Start();
+
+    public HeroTests()
+    {
+        NetConfig.HttpUrl = server.Url;
+    }
+
+    public override void Dispose()
+    {
+        server.Stop();
+        base.Dispose();
+    }
+
     private static HeroSkinManager Catalogue()
     {
         HeroSkinManager manager = Singleton<HeroSkinManager>.Instance;
@@ -69,6 +82,7 @@ public class HeroTests : SceneTest
     private ChooseHeroPanel OpenScreen()
     {
         Host.Boot();
+        NetTests.TickUntil(() => Singleton<UserDataManager>.Instance.UserId != 0);
         Catalogue();
         Tick();
         UICamera.Tap(UIManager.GetUI(UIType.UI_Start).transform.Find("HeroBtn").gameObject);
@@ -86,32 +100,30 @@ public class HeroTests : SceneTest
     {
         PlayerPrefs.SetInt("SkinId", 101);
         ChooseHeroPanel panel = OpenScreen();
-        Assert.Equal(2, panel.allHeroHead.Count);
+        Assert.Equal(3, panel.allHeroHead.Count);
         Assert.Equal("军刀猫", Text(panel, "HeroName"));
         Assert.Equal("向前冲刺", Text(panel, "SkillDes/info1"));
         Assert.True(panel.transform.Find("selected_icon").gameObject.activeSelf);
 
-        UICamera.Tap(panel.allHeroHead[1].gameObject);
+        HeroHead tera = panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 102);
+        UICamera.Tap(tera.gameObject);
         Assert.Equal("泰拉", Text(panel, "HeroName"));
         Assert.Equal("char_102", panel.transform.Find("HeroSkin").GetComponent<UISprite>().spriteName);
         Assert.Equal("weapon_1", panel.transform.Find("skillAndHp/skillicon1").GetComponent<UISprite>().spriteName);
         Assert.True(panel.transform.Find("SureButton").gameObject.activeSelf);
         UICamera.Tap(panel.transform.Find("SureButton").gameObject);
         Assert.Equal(102, Singleton<UserDataManager>.Instance.getSkinId());
-        Assert.Same(panel.allHeroHead[1], panel.lastSelectedHead);
+        Assert.Same(tera, panel.lastSelectedHead);
         Assert.False(panel.allHeroHead[0].selectedBorder.activeSelf);
     }
 
     [Fact]
     public void PiecesShowProgressUntilEnoughThenBuildTheSkin()
     {
-        GameServer.Server server = GameServer.Server.Start();
-        NetConfig.HttpUrl = server.Url;
-        try
         {
-            Singleton<PropVarDataManger>.Instance.RefreshAllPropStr("2161:3");
             ChooseHeroPanel panel = OpenScreen();
             HeroHead pieceHero = panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 161);
+            Singleton<PropVarDataManger>.Instance.InitDataFromHttp40("2161:3");
             UICamera.Tap(pieceHero.gameObject);
             Assert.Equal("[b12c08]3[04285d]/10", Text(panel, "Piece/pictureLabel"));
             Assert.True(panel.transform.Find("ToGetButton").gameObject.activeSelf);
@@ -126,22 +138,15 @@ public class HeroTests : SceneTest
             Assert.True(Singleton<HeroSkinManager>.Instance.getSkinSystem(161)._new);
             Assert.Equal("合成成功", UIManager.Root.transform.Find("TipsPanel(Clone)/Label").GetComponent<UILabel>().text);
         }
-        finally
-        {
-            server.Stop();
-        }
     }
 
     [Fact]
     public void HoldingTheFeedButtonRaisesTheBarAndSendsOneRequest()
     {
-        GameServer.Server server = GameServer.Server.Start();
-        NetConfig.HttpUrl = server.Url;
         try
         {
             Util.CallMethod("PetDataDicSystem", "SetCurPetOfTest", 4001);
             Util.CallMethod("PetDataDicSystem", "SetCurPetPower", 4001, 10);
-            Singleton<PropVarDataManger>.Instance.HandleReceiveReward("", "700:10");
             ChooseHeroPanel panel = OpenScreen();
             UIProgressBar bar = panel.transform.Find("petSetting/petPowerProgressGo/petPowerBg").GetComponent<UIProgressBar>();
             Assert.Equal(0.5f, bar.value);
@@ -160,7 +165,6 @@ public class HeroTests : SceneTest
         finally
         {
             Util.CallMethod("PetDataDicSystem", "ClearPet");
-            server.Stop();
         }
     }
 }

@@ -17,9 +17,10 @@ namespace GameServer
         private readonly Dictionary<int, int> petPower = new Dictionary<int, int>();
         private readonly Dictionary<int, int> activityScore = new Dictionary<int, int> { { 1, 0 } };
         private readonly System.Random random = new System.Random(7);
-        private int nextUserId = 1000, teamId, teamState, score = 1000, videoTimes = 5;
-        /// <summary>Each box's draw pool: prop id and count.</summary>
+        private int nextUserId = 1000, teamId, teamState, score = 1000, videoTimes = 5, coinDraws = 5;
+        /// <summary>The draw pools, prop id and count: the default boxes' (token 500) and the pet boxes'.</summary>
         private static readonly int[][] pool = { new[] { COIN, 100 }, new[] { DIAMOND, 10 }, new[] { FOOD, 2 }, new[] { PIECE_161, 5 } };
+        private static readonly int[][] petPool = { new[] { 4001, 1 }, new[] { FOOD, 5 }, new[] { COIN, 200 } };
 
         public Handlers()
         {
@@ -73,7 +74,7 @@ namespace GameServer
         private JsonObject Register(JsonObject req)
         {
             int userId = Int(req, "userId");
-            return new JsonObject { ["userId"] = userId != 0 ? userId : nextUserId++, ["nickName"] = (string)req["nickName"] ?? "" };
+            return new JsonObject { ["userId"] = userId != 0 ? userId : nextUserId++, ["nickName"] = (string)req["nickName"] ?? "", ["finalValue"] = Final(props.Keys) };
         }
 
         /// <summary>Buys num draw tokens (prop 500 + shopId) at 10 diamonds each.</summary>
@@ -88,24 +89,27 @@ namespace GameServer
             return new JsonObject { ["code"] = 1, ["changeValue"] = change, ["finalValue"] = Final(new[] { DIAMOND, token }) };
         }
 
-        /// <summary>Draws num rewards from a box: openType 1 takes a token, 2 an ad view, 3 100 coins.</summary>
+        /// <summary>Draws num rewards from a box: openType 1 takes num tokens (eggId), 2 an ad view, 3 100 coins a draw.</summary>
         private JsonObject UseEgg(JsonObject req)
         {
             int eggId = Int(req, "eggId"), boxId = Int(req, "boxId"), num = Int(req, "num", 1), openType = Int(req, "openType", 1);
             int[] cost = openType == 1 ? new[] { eggId, num } : openType == 3 ? new[] { COIN, 100 * num } : new[] { 0, 0 };
-            if (Count(cost[0]) < cost[1] || (openType == 2 && videoTimes < num))
+            if (Count(cost[0]) < cost[1] || (openType == 2 && videoTimes < num) || (openType == 3 && coinDraws < num))
             {
                 return new JsonObject { ["code"] = 0, ["boxId"] = boxId, ["openType"] = openType };
             }
             videoTimes -= openType == 2 ? num : 0;
-            List<int[]> rewards = Enumerable.Range(0, num).Select(i => pool[random.Next(pool.Length)]).ToList();
+            coinDraws -= openType == 3 ? num : 0;
+            int[][] from = eggId == 500 ? pool : petPool;
+            List<int[]> rewards = Enumerable.Range(0, num).Select(i => from[random.Next(from.Length)]).ToList();
             string change = Props(new[] { cost[0], -cost[1] });
             string reward = Props(rewards.ToArray());
             return new JsonObject
             {
-                ["code"] = 1, ["boxId"] = boxId, ["openType"] = openType, ["lastNum"] = openType == 2 ? videoTimes : Count(cost[0]),
+                ["code"] = 1, ["boxId"] = boxId, ["openType"] = openType,
+                ["lastNum"] = openType == 2 ? videoTimes : openType == 3 ? coinDraws : Count(cost[0]),
                 ["changeValue"] = change, ["rewardValue"] = reward, ["exchangeValue"] = reward,
-                ["finalValue"] = Final(rewards.Select(r => r[0]).Append(cost[0])),
+                ["finalValue"] = Final(rewards.Select(r => r[0]).Append(cost[0]).Append(COIN).Append(DIAMOND)),
             };
         }
 
@@ -124,11 +128,11 @@ namespace GameServer
             return new JsonObject { ["a_times"] = videoTimes };
         }
 
-        /// <summary>Adds num diamonds for a watched video (operateType 1) or spends them.</summary>
+        /// <summary>Spends num diamonds (operateType 2) or adds them for a watched video (any other type).</summary>
         private JsonObject OperateDiamond(JsonObject req)
         {
             int num = Int(req, "num");
-            if (Int(req, "operateType", 1) == 1)
+            if (Int(req, "operateType", 1) != 2)
             {
                 videoTimes = Math.Max(0, videoTimes - 1);
                 Props(new[] { DIAMOND, num });

@@ -55,8 +55,13 @@ public static class UICamera
     /// <summary>Told of every press and release, whatever object it touches.</summary>
     public static BoolDelegate onPress;
 
+    /// <summary>Only an active object can be touched.</summary>
     public static void Press(GameObject go, bool isPressed)
     {
+        if (!go.activeInHierarchy)
+        {
+            return;
+        }
         if (onPress != null)
         {
             onPress(go, isPressed);
@@ -66,6 +71,10 @@ public static class UICamera
 
     public static void Tap(GameObject go)
     {
+        if (!go.activeInHierarchy)
+        {
+            return;
+        }
         Press(go, true);
         Press(go, false);
         go.SendMessage("OnClick");

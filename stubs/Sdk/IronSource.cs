@@ -38,10 +38,25 @@ public class IronSource
         return AndroidJavaObject.Setting("ironSourceVideoReady", "False") == "True";
     }
 
+    /// <summary>The video plays for VIDEO_SECONDS; then the reward is reported if it was watched to the end.</summary>
     public void showRewardedVideo()
     {
         Debug.Log("[ironsource] show rewarded video");
-        if (isRewardedVideoAvailable() && AndroidJavaObject.Setting("ironSourceVideoFinished", "False") == "True" && IronSourceEvents.onRewardedVideoAdRewardedEvent != null)
+        if (isRewardedVideoAvailable() && AndroidJavaObject.Setting("ironSourceVideoFinished", "False") == "True")
+        {
+            new GameObject("IronSourceVideo").AddComponent<IronSourceVideo>().Invoke("Finish", IronSourceVideo.VIDEO_SECONDS);
+        }
+    }
+}
+
+public class IronSourceVideo : MonoBehaviour
+{
+    public const float VIDEO_SECONDS = 1f;
+
+    void Finish()
+    {
+        Destroy(gameObject);
+        if (IronSourceEvents.onRewardedVideoAdRewardedEvent != null)
         {
             IronSourceEvents.onRewardedVideoAdRewardedEvent();
         }

@@ -113,6 +113,15 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>SendMessage to this object, then to each parent up to the root.</summary>
+        public void SendMessageUpwards(string methodName)
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                t.gameObject.SendMessage(methodName);
+            }
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

@@ -51,7 +51,11 @@ namespace UnityEngine
     {
     }
 
-    public class Collider : Component
+    public class Collider : Behaviour
+    {
+    }
+
+    public class BoxCollider : Collider
     {
     }
 

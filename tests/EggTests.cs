@@ -1,0 +1,163 @@
+using UnityEngine;
+using Xunit;
+
+public class EggTests : SceneTest
+{
+    private GameServer.Server server;
+    private ViewEggActivityPanel panel;
+
+    public EggTests()
+    {
+        server = GameServer.Server.Start();
+        NetConfig.HttpUrl = server.Url;
+        UmengUtils.m_channel = ChannelType.GP;
+    }
+
+    public override void Dispose()
+    {
+        server.Stop();
+        base.Dispose();
+    }
+
+    /// <summary>Starts the game, waits for the user sync, and opens the egg screen.</summary>
+    private void Open()
+    {
+        Host.Boot();
+        NetTests.TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 100);
+        panel = UIManager.CreateUI(UIType.UI_ActivityEggPanel).obj.GetComponent<ViewEggActivityPanel>();
+        Tick();
+    }
+
+    private string Text(string path)
+    {
+        return panel.transform.Find("AllGo/" + path).GetComponent<UILabel>().text;
+    }
+
+    private void Tap(string path)
+    {
+        UICamera.Tap(panel.transform.Find("AllGo/" + path).gameObject);
+    }
+
+    private bool Active(string path)
+    {
+        return panel.transform.Find("AllGo/" + path).gameObject.activeInHierarchy;
+    }
+
+    [Fact]
+    public void ScreenOpensOnTheFirstBoxWithAdsAndSwitchesPools()
+    {
+        Open();
+        Assert.Equal("圣诞扭蛋", Text("titleLabel"));
+        Assert.Equal("0", Text("home_eggCoin/eggCoin_label"));
+        Assert.Equal("广告扭蛋[剩余5]", Text("buttons/adsEggBtnLabel"));
+        Assert.Equal("12-01～01-05", Text("activityTimeTip/Label"));
+        Assert.Equal("Activity_1", panel.transform.Find("AllGo/leftBg/Activity_Tex").GetComponent<UITexture>().mainTexture.name);
+
+        UICamera.Tap(panel.allBtnItems[1].gameObject);
+        Assert.Equal("周末扭蛋", Text("titleLabel"));
+        Assert.False(Active("activityTimeTip"));
+        Assert.Equal("蓝灯泡", GzLightManager.Cur_Light_Type2);
+        Assert.Equal("blueEggBox", panel.eggTex.mainTexture.name);
+        Assert.True(panel.allBtnItems[1].selectedSp.activeSelf);
+        Assert.False(panel.allBtnItems[0].selectedSp.activeSelf);
+
+        Tap("CloseBtn");
+        Assert.Equal("LoginPanel(Clone)", UIManager.GetStackTopObj().name);
+    }
+
+    [Fact]
+    public void DrawOneWithoutTokensBuysOneThenShowsTheReward()
+    {
+        Open();
+        Tap("buttons/OneEggBtn");
+        Assert.True(Active("buyEggNumsPanel/Bg/back/buyBtn"));
+        Assert.Equal("x1", Text("buyEggNumsPanel/Bg/back/sp/light/conNum"));
+        Tap("buyEggNumsPanel/Bg/back/buyBtn");
+        NetTests.TickUntil(() => Active("getOneRewardPanel"));
+        Assert.Equal("0", Text("home_eggCoin/eggCoin_label"));
+        Assert.Equal(Singleton<UserDataManager>.Instance.DiamondNum.ToString(), Text("home_diamond/diamond_label"));
+        Assert.Equal(0, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(500));
+        Assert.True(Active("getOneRewardPanel/oneGo/0"));
+        Assert.StartsWith("x", panel.transform.Find("AllGo/getOneRewardPanel/oneGo/0/num").GetComponent<UILabel>().text);
+        Tick(100);
+        Assert.True(Active("getOneRewardPanel/oneEggAgainBtn"));
+        Tap("getOneRewardPanel");
+        Assert.False(Active("getOneRewardPanel"));
+    }
+
+    [Fact]
+    public void DrawTenWithoutEnoughTokensOrDiamondsOffersTheStores()
+    {
+        Open();
+        Tap("buttons/TenEggBtn");
+        Assert.Equal("x 10", Text("buyEggNumsPanel/Bg/back/sp/light/conNum"));
+        Assert.Equal("100", Text("buyEggNumsPanel/Bg/back/needLb/needNum"));
+        Assert.True(Active("buyEggNumsPanel/Bg/back/buyBtn"));
+
+        Singleton<UserDataManager>.Instance.DiamondNum = 50;
+        Tap("buttons/TenEggBtn");
+        Assert.False(Active("buyEggNumsPanel/Bg/back/buyBtn"));
+        Assert.Equal("钻石不足", Text("buyEggNumsPanel/Bg/back/desc"));
+        Tap("buyEggNumsPanel/Bg/back/buyCoin");
+        Assert.NotNull(UIManager.GetUI(UIType.UI_DiamondStore));
+        Assert.Null(UIManager.GetUI(UIType.UI_ActivityEggPanel));
+    }
+
+    [Fact]
+    public void AdDrawPlaysTheVideoAndCoinDrawSpendsCoins()
+    {
+        SetPhone("ironSourceVideoReady", true);
+        SetPhone("ironSourceVideoFinished", true);
+        SetPhone("isNetworkReady", true);
+        Open();
+        AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
+        Tap("buttons/AdsEggBtn");
+        NetTests.TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum == 4);
+        Assert.Contains("[ironsource] show rewarded video", Log);
+        Assert.Equal("广告扭蛋[剩余4]", Text("buttons/adsEggBtnLabel"));
+
+        Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum = 0;
+        panel.RefreshAdsNum();
+        Tick(120);
+        Tap("buttons/AdsEggBtn");
+        NetTests.TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).coinNum == 4);
+        NetTests.TickUntil(() => Active("getOneRewardPanel"));
+        Assert.True(Singleton<UserDataManager>.Instance.CoinNum >= 900);
+    }
+
+    [Fact]
+    public void WatchingAnAdForDiamondsRaisesTheCounterAfterTheFlight()
+    {
+        SetPhone("ironSourceVideoReady", true);
+        SetPhone("ironSourceVideoFinished", true);
+        Open();
+        AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
+        panel.OpenBuyEggCoinPanel(1, true);
+        Tap("buyEggNumsPanel/Bg/back/adDiamondBtn");
+        NetTests.TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 110);
+        Assert.Equal("100", Text("home_diamond/diamond_label"));
+        Assert.NotNull(panel.transform.Find("AllGo/buyEggNumsPanel/diamond_ani(Clone)"));
+        Tick(70);
+        Assert.Equal("110", Text("home_diamond/diamond_label"));
+    }
+
+    [Fact]
+    public void ActivityRepliesOpenTheDoubleEggScreen()
+    {
+        Open();
+        BufferManager.ClickWeekendActivityLogic(new NetData());
+        Assert.Null(UIManager.GetUI(UIType.UI_DoubleDenierPanel));
+
+        Singleton<UserDataManager>.Instance.CoinNum = 0;
+        panel.OpenBuyEggCoinPanel(1, false);
+        Tap("buyEggNumsPanel/Bg/back/goNextPanelBtn");
+        NetTests.TickUntil(() => UIManager.GetUI(UIType.UI_DoubleDenierPanel) != null);
+        Assert.Equal(1, ActivityConstant.CurChooseActivityId);
+        Assert.Null(UIManager.GetUI(UIType.UI_ActivityEggPanel));
+        Assert.NotNull(BufferManager.weekData);
+
+        BufferManager.popUI = false;
+        BufferManager.OpenDoubleDenierLogic(new NetData { _data = "{\"code\":0,\"data\":{\"activityList\":[{\"activityId\":2,\"score\":30}]}}" });
+        Assert.Equal(30, Singleton<AllActivityVarSystem>.Instance.GetAllActivityVarItemOfKey(2).score);
+    }
+}
