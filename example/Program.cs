@@ -27,6 +27,7 @@ public static class Host
         {
             Server = GameServer.Server.Start();
             NetConfig.HttpUrl = Server.Url;
+            WWW.HostMap["resource-host.example"] = new Uri(Server.Url).Authority;
             Console.WriteLine("game server on " + Server.Url);
         }
         _ = LuaFramework.Util.State;

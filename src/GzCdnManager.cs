@@ -14,4 +14,10 @@ public class GzCdnManager : Singleton<GzCdnManager>
         }
         return cdnData;
     }
+
+    /// <summary>把当前的 CDN 配置写到 persistentDataPath/cdnConfig.json</summary>
+    public void WriteCdnConfigFile()
+    {
+        System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "cdnConfig.json"), JsonMapper.ToJson(getCdnData()));
+    }
 }

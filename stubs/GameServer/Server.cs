@@ -1,5 +1,6 @@
 // Stand-in for the game's HTTP server: answers GET /arrow/operation?content=<json>&key=<n>&...
-// on 127.0.0.1 with {"code":0,"key":n,"message":"","data":{...}}, one handler per task key.
+// on 127.0.0.1 with {"code":0,"key":n,"message":"","data":{...}}, one handler per task key, and
+// serves a small key=value text under /downloadFile/ in place of the CDN.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -52,7 +53,9 @@ namespace GameServer
                 {
                     return;
                 }
-                string body = Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString();
+                string body = context.Request.Url.AbsolutePath.StartsWith("/downloadFile/")
+                    ? "every_day=1\nreward=100\n"
+                    : Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString();
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 try
                 {

@@ -52,6 +52,13 @@ namespace UnityEngine
             Write(key, value);
         }
 
+        public static void DeleteKey(string key)
+        {
+            Dictionary<string, string> all = Read();
+            all.Remove(key);
+            File.WriteAllText(FilePath, JsonMapper.ToJson(all));
+        }
+
         public static void DeleteAll()
         {
             File.Delete(FilePath);
