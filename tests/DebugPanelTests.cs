@@ -147,7 +147,7 @@ public class DebugPanelTests : SceneTest
         {
             Pick(8);
             Tap("buttongroup/fun1");
-            NetTests.TickUntil(() => Log.Contains("cdn 配置 reward = 100"));
+            TickUntil(() => Log.Contains("cdn 配置 reward = 100"));
             Assert.Contains("cdn 配置 every_day = 1", Log);
         }
         finally
@@ -228,7 +228,7 @@ public class DebugPanelTests : SceneTest
             string nickName = Singleton<UserDataManager>.Instance.NickName;
             Assert.StartsWith("testgz_", nickName);
             Assert.Equal(nickName, UIManager.GetUI(UIType.UI_Start).GetComponent<LoginPanelManager>().inputLabel.text);
-            NetTests.TickUntil(() => Log.Contains("输出完成"));
+            TickUntil(() => Log.Contains("输出完成"));
             Assert.Contains("code : 0", Log);
             Assert.Contains(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => url.Contains("\"nickName\":\"" + nickName + "\"") && url.Contains("key=1&"));
         }

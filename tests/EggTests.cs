@@ -23,7 +23,7 @@ public class EggTests : SceneTest
     private void Open()
     {
         Host.Boot();
-        NetTests.TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 100);
+        TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 100);
         panel = UIManager.CreateUI(UIType.UI_ActivityEggPanel).obj.GetComponent<ViewEggActivityPanel>();
         Tick();
     }
@@ -73,7 +73,7 @@ public class EggTests : SceneTest
         Assert.True(Active("buyEggNumsPanel/Bg/back/buyBtn"));
         Assert.Equal("x1", Text("buyEggNumsPanel/Bg/back/sp/light/conNum"));
         Tap("buyEggNumsPanel/Bg/back/buyBtn");
-        NetTests.TickUntil(() => Active("getOneRewardPanel"));
+        TickUntil(() => Active("getOneRewardPanel"));
         Assert.Equal("0", Text("home_eggCoin/eggCoin_label"));
         Assert.Equal(Singleton<UserDataManager>.Instance.DiamondNum.ToString(), Text("home_diamond/diamond_label"));
         Assert.Equal(0, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(500));
@@ -112,7 +112,7 @@ public class EggTests : SceneTest
         Open();
         AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
         Tap("buttons/AdsEggBtn");
-        NetTests.TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum == 4);
+        TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum == 4);
         Assert.Contains("[ironsource] show rewarded video", Log);
         Assert.Equal("广告扭蛋[剩余4]", Text("buttons/adsEggBtnLabel"));
 
@@ -120,8 +120,8 @@ public class EggTests : SceneTest
         panel.RefreshAdsNum();
         Tick(120);
         Tap("buttons/AdsEggBtn");
-        NetTests.TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).coinNum == 4);
-        NetTests.TickUntil(() => Active("getOneRewardPanel"));
+        TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).coinNum == 4);
+        TickUntil(() => Active("getOneRewardPanel"));
         Assert.True(Singleton<UserDataManager>.Instance.CoinNum >= 900);
     }
 
@@ -134,7 +134,7 @@ public class EggTests : SceneTest
         AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
         panel.OpenBuyEggCoinPanel(1, true);
         Tap("buyEggNumsPanel/Bg/back/adDiamondBtn");
-        NetTests.TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 110);
+        TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 110);
         Assert.Equal("100", Text("home_diamond/diamond_label"));
         Assert.NotNull(panel.transform.Find("AllGo/buyEggNumsPanel/diamond_ani(Clone)"));
         Tick(70);
@@ -151,7 +151,7 @@ public class EggTests : SceneTest
         Singleton<UserDataManager>.Instance.CoinNum = 0;
         panel.OpenBuyEggCoinPanel(1, false);
         Tap("buyEggNumsPanel/Bg/back/goNextPanelBtn");
-        NetTests.TickUntil(() => UIManager.GetUI(UIType.UI_DoubleDenierPanel) != null);
+        TickUntil(() => UIManager.GetUI(UIType.UI_DoubleDenierPanel) != null);
         Assert.Equal(1, ActivityConstant.CurChooseActivityId);
         Assert.Null(UIManager.GetUI(UIType.UI_ActivityEggPanel));
         Assert.NotNull(BufferManager.weekData);

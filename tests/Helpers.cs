@@ -49,6 +49,17 @@ public abstract class SceneTest : IDisposable
         AndroidJavaObject.Settings[key] = new LitJson.JsonData(value);
     }
 
+    /// <summary>Runs frames until done or five seconds pass (replies come over HTTP in real time).</summary>
+    protected static void TickUntil(Func<bool> done)
+    {
+        System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 5000)
+        {
+            Tick();
+            System.Threading.Thread.Sleep(2);
+        }
+    }
+
     public virtual void Dispose()
     {
         foreach (var saved in phone)

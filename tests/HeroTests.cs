@@ -82,7 +82,7 @@ public class HeroTests : SceneTest
     private ChooseHeroPanel OpenScreen()
     {
         Host.Boot();
-        NetTests.TickUntil(() => Singleton<UserDataManager>.Instance.UserId != 0);
+        TickUntil(() => Singleton<UserDataManager>.Instance.UserId != 0);
         Catalogue();
         Tick();
         UICamera.Tap(UIManager.GetUI(UIType.UI_Start).transform.Find("HeroBtn").gameObject);
@@ -133,7 +133,7 @@ public class HeroTests : SceneTest
             UICamera.Tap(pieceHero.gameObject);
             Assert.True(panel.transform.Find("CompositeButton").gameObject.activeSelf);
             UICamera.Tap(panel.transform.Find("CompositeButton").gameObject);
-            NetTests.TickUntil(() => Singleton<HeroSkinManager>.Instance.isHasSkin(161, 161));
+            TickUntil(() => Singleton<HeroSkinManager>.Instance.isHasSkin(161, 161));
             Assert.Equal(0, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(2161));
             Assert.True(Singleton<HeroSkinManager>.Instance.getSkinSystem(161)._new);
             Assert.Equal("合成成功", UIManager.Root.transform.Find("TipsPanel(Clone)/Label").GetComponent<UILabel>().text);
@@ -156,7 +156,7 @@ public class HeroTests : SceneTest
             Tick(30);
             Assert.True(bar.value > 0.5f);
             UICamera.Press(feed, false);
-            NetTests.TickUntil(() => Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700) < 10);
+            TickUntil(() => Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700) < 10);
             Assert.Single(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => url.Contains("key=222"));
             Assert.Contains("\"num\":3", Singleton<NetManager>.Instance.m_dicHttpUrls.Values.First(url => url.Contains("key=222")));
             Assert.Equal(7, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700));

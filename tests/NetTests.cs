@@ -6,17 +6,6 @@ using Xunit;
 
 public class NetTests : SceneTest
 {
-    /// <summary>Runs frames until done or five seconds pass.</summary>
-    public static void TickUntil(System.Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 5000)
-        {
-            Tick();
-            Thread.Sleep(2);
-        }
-    }
-
     private static JsonObject Request(params object[] pairs)
     {
         JsonObject json = new JsonObject();

@@ -37,30 +37,30 @@ public class QualifyingTests : SceneTest
         net.PollingStatusHandle = json => polled = json;
 
         net.C2S_CreateTeam();
-        NetTests.TickUntil(() => created != null);
+        TickUntil(() => created != null);
         int teamId = Singleton<QualifyingDataManager>.Instance.TeamId;
         Assert.Equal(created.data.teamId, teamId);
         Assert.Equal(1000, Singleton<UserDataManager>.Instance.QualifyingScore);
 
         net.C2S_StartMatchTeam();
-        NetTests.TickUntil(() => started != null);
+        TickUntil(() => started != null);
         Assert.Equal(1, started.data.state);
 
         Singleton<QualifyingDataManager>.Instance.IsReceiveNet = false;
         net.C2S_PollingStatus();
-        NetTests.TickUntil(() => polled != null);
+        TickUntil(() => polled != null);
         Assert.Equal(2, (int)JsonMapper.ToObject(polled)["data"]["state"]);
         Assert.True(Singleton<QualifyingDataManager>.Instance.IsReceiveNet);
         Assert.Contains("\"teamId\":" + teamId, PlayerPrefs.GetString("QUALIFYING_POLLING_DATA"));
 
         net.C2S_CancelMatchTeam(QualifyingOperatorType.ExitTeam);
-        NetTests.TickUntil(() => cancelled != null);
+        TickUntil(() => cancelled != null);
         Assert.Equal(0, cancelled.data.state);
 
         Singleton<QualifyingDataManager>.Instance.TeamId = teamId + 5;
         cancelled = null;
         net.C2S_CancelMatchTeam(QualifyingOperatorType.CancelMatch);
-        NetTests.TickUntil(() => Log.Contains("code = -2"));
+        TickUntil(() => Log.Contains("code = -2"));
         Tick();
         Assert.Null(cancelled);
     }
@@ -77,7 +77,7 @@ public class QualifyingTests : SceneTest
         QualifyingNetManager.Instance.PollingStatusHandle = json => polled = json;
         QualifyingNetManager.Instance.S2C_CreateTeam(new NetData { _data = "{\"code\":0,\"data\":{\"teamId\":9,\"state\":1,\"score\":1200}}", _key = "2" });
         Assert.Equal(9, Singleton<QualifyingDataManager>.Instance.TeamId);
-        NetTests.TickUntil(() => polled != null);
+        TickUntil(() => polled != null);
         Assert.Contains("\"code\":-2", polled);
     }
 
@@ -96,14 +96,14 @@ public class QualifyingTests : SceneTest
             panel.RefreshSegment(data.data.score);
         };
         net.C2S_SeasonReward();
-        NetTests.TickUntil(() => reward != null);
+        TickUntil(() => reward != null);
         Assert.Equal("402:50", reward.data.rewardValue);
 
         Util.CallMethod("PetDataDicSystem", "SetCurPetOfTest", 4002);
         Singleton<TempNetData>.Instance.myAllKills = 5;
         Singleton<TempNetData>.Instance.enemyAllKills = 3;
         net.C2S_Settlement();
-        NetTests.TickUntil(() => settlement != null);
+        TickUntil(() => settlement != null);
         Util.CallMethod("PetDataDicSystem", "ClearPet");
         Assert.Equal(1, settlement.data.isWin);
         Assert.Equal(4002, settlement.data.petId);
