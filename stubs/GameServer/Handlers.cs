@@ -155,9 +155,10 @@ namespace GameServer
             return new JsonObject { ["code"] = 1, ["skinId"] = pieceId - 2000, ["changeValue"] = Props(new[] { pieceId, -10 }) };
         }
 
+        /// <summary>The first-charge offer: what a first payment would bring. Nothing is paid here, so nothing is given.</summary>
         private JsonObject FirstCharge(JsonObject req)
         {
-            return new JsonObject { ["userId"] = Int(req, "userId"), ["rewardValue"] = Props(new[] { DIAMOND, 60 }), ["finalValue"] = Final(new[] { DIAMOND }) };
+            return new JsonObject { ["userId"] = Int(req, "userId"), ["rewardValue"] = DIAMOND + ":60", ["finalValue"] = Final(new[] { DIAMOND }) };
         }
 
         private JsonObject NianShouData(JsonObject req)
