@@ -99,7 +99,8 @@ public class EggTests : SceneTest
         Assert.False(Active("buyEggNumsPanel/Bg/back/buyBtn"));
         Assert.Equal("钻石不足", Text("buyEggNumsPanel/Bg/back/desc"));
         Tap("buyEggNumsPanel/Bg/back/buyCoin");
-        Assert.NotNull(UIManager.GetUI(UIType.UI_DiamondStore));
+        Assert.Equal(UIType.UI_ActivityEggPanel, UIManager.GetUI(UIType.UI_DiamondStore).GetComponent<StorePanelManager>().fromType);
+        Assert.DoesNotContain("Exception", Log);
         Assert.Null(UIManager.GetUI(UIType.UI_ActivityEggPanel));
     }
 

@@ -167,4 +167,35 @@ public class HeroTests : SceneTest
             Util.CallMethod("PetDataDicSystem", "ClearPet");
         }
     }
+
+    [Fact]
+    public void HeroScreenButtonsOpenTheirScreens()
+    {
+        ChooseHeroPanel panel = OpenScreen();
+        UICamera.Tap(panel.transform.Find("heroShopBtn").gameObject);
+        ChooseSkinPanelManager shop = UIManager.GetUI(UIType.UI_ChooseSkinPanel).GetComponent<ChooseSkinPanelManager>();
+        Assert.Equal(UIType.UI_ChooseHeroPanel, shop.fromUI);
+        Assert.Null(UIManager.GetUI(UIType.UI_ChooseHeroPanel));
+
+        panel = UIManager.CreateUI(UIType.UI_ChooseHeroPanel).obj.GetComponent<ChooseHeroPanel>();
+        Tick(10);
+        panel.gameObject.SendMessage("onClickFirstChargeBtn", panel.gameObject);
+        TickUntil(() => UIManager.GetUI(UIType.UI_FirstCharge) != null);
+        Assert.Equal("402:60", UIManager.GetUI(UIType.UI_FirstCharge).GetComponent<UIFirstChargePanel>().rewardLabel.text);
+        Assert.Equal(100, Singleton<UserDataManager>.Instance.DiamondNum);
+
+        panel = UIManager.CreateUI(UIType.UI_ChooseHeroPanel).obj.GetComponent<ChooseHeroPanel>();
+        Tick(10);
+        panel.OnNianShouClick(null);
+        TickUntil(() => UIManager.GetUI(UIType.UI_NianShouPanel) != null);
+        Assert.Equal("0", UIManager.GetUI(UIType.UI_NianShouPanel).GetComponent<NianShouActivityPanel>().scoreLabel.text);
+
+        panel = UIManager.CreateUI(UIType.UI_ChooseHeroPanel).obj.GetComponent<ChooseHeroPanel>();
+        Tick(10);
+        BufferManager.doubleEgg = null;
+        panel.OnDoubleDenierClick(null);
+        TickUntil(() => UIManager.GetUI(UIType.UI_DoubleDenierPanel) != null);
+        Assert.Equal(1, ActivityConstant.CurChooseActivityId);
+        Assert.DoesNotContain("Exception", Log);
+    }
 }
