@@ -30,6 +30,6 @@ public class LoadSkill
     public static SkillData GetCurSkillConfig(int id)
     {
         SkillData skill;
-        return getSkillDictionary(SKILL_PATH).TryGetValue(id, out skill) ? skill : null;
+        return Singleton<SkillManager>.Instance.m_SkillList.TryGetValue(id, out skill) ? skill : null;
     }
 }

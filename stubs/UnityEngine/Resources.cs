@@ -10,6 +10,7 @@ namespace UnityEngine
     public static class Resources
     {
         private static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+        private static readonly Dictionary<string, bool> s_IsPrefab = new Dictionary<string, bool>();
 
         internal static string Root
         {
@@ -84,15 +85,18 @@ namespace UnityEngine
             return files.Length > 0 ? files[0] : null;
         }
 
+        /// <summary>Whether a JSON file is a prefab; each file is read for this once.</summary>
         private static bool IsPrefab(string file)
         {
-            string text = File.ReadAllText(file).TrimStart();
-            if (!text.StartsWith("{"))
+            bool prefab;
+            if (!s_IsPrefab.TryGetValue(file, out prefab))
             {
-                return false;
+                string text = File.ReadAllText(file).TrimStart();
+                JsonData json = text.StartsWith("{") ? JsonMapper.ToObject(text) : null;
+                prefab = json != null && (json.ContainsKey("components") || json.ContainsKey("children"));
+                s_IsPrefab[file] = prefab;
             }
-            JsonData json = JsonMapper.ToObject(text);
-            return json.ContainsKey("components") || json.ContainsKey("children");
+            return prefab;
         }
     }
 
