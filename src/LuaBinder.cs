@@ -13,6 +13,7 @@ public static class LuaBinder
         GzChannelWrap.Register(L);
         Singleton_AdsManagerWrap.Register(L);
         Singleton_AvoidAdActivityWrap.Register(L);
+        Singleton_HeroSkinManagerWrap.Register(L);
         HeroSkinManagerWrap.Register(L);
         UserDataManagerWrap.Register(L);
         RotaryCtrlWrap.Register(L);

@@ -49,6 +49,28 @@ end
     }
 
     [Fact]
+    public void TextSingletonsAndArraysCrossTheBridge()
+    {
+        Host.Boot();
+        Util.State.DoString(@"
+LuaTest = {}
+function LuaTest.Cross()
+  local json = JsonObject.New()
+  json:encode('t', '中文')
+  local wd = HeroSkinManager.Instance:GetSpriteWDByHero(101)
+  return GzTkConstant.SHOW_SUCCESS_OTHER_ANDROID, json:getJsonString(), HeroSkinManager.Instance:getMessage(), wd.Length, wd[0], wd[1]
+end", "LuaTest");
+        object[] results = Util.CallMethod("LuaTest", "Cross");
+        Assert.Equal(GzTkConstant.SHOW_SUCCESS_OTHER_ANDROID, results[0]);
+        JsonObject json = new JsonObject();
+        json.encode("t", "中文");
+        Assert.Equal(json.getJsonString(), results[1]);
+        Assert.Equal(HeroSkinManager.Instance.getMessage(), results[2]);
+        int[] wd = HeroSkinManager.Instance.GetSpriteWDByHero(101);
+        Assert.Equal(new object[] { 2.0, (double)wd[0], (double)wd[1] }, results[3..]);
+    }
+
+    [Fact]
     public void BorderSpritesComeFromTheLuaTableAndTheAtlases()
     {
         UISprite border = new GameObject("border").AddComponent<UISprite>();

@@ -58,6 +58,7 @@ function tolua.beginclass(name, fullname, bases)
   cls.__index = function(obj, key)
     local v, get = find(cls, key)
     if get then return get(obj) end
+    if v == nil and type(key) == 'number' and rawget(cls, '.item') then return cls['.item'](obj, key) end
     return v
   end
   cls.__newindex = function(obj, key, value)
@@ -90,9 +91,14 @@ end
         {
             lua = new Lua();
             lua.OpenLibs();
+            lua.Encoding = System.Text.Encoding.UTF8;
             DoString(Bootstrap, "tolua");
             lua.PushCFunction(Keep(Print));
             lua.SetGlobal("print");
+            BeginClass(typeof(Array), null, "Array");
+            RegVar("Length", L => { LuaDLL.lua_pushinteger(L, ((Array)ToLua.ToObject(L, 1)).Length); return 1; }, null);
+            RegFunction(".item", L => { ToLua.Push(L, ((Array)ToLua.ToObject(L, 1)).GetValue((int)LuaDLL.lua_tonumber(L, 2))); return 1; });
+            EndClass();
         }
 
         public IntPtr Handle
