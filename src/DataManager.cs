@@ -29,6 +29,8 @@ public class DataManager : MonoBehaviour
     {
         Singleton<UserDataManager>.Instance.loadConfig();
         Singleton<UserDataManager>.Instance.syncUserData();
+        AdsUtils.initADByChannel(Singleton<AdsManager>.Instance.curVideoChannel);
+        AdsUtils.initADByChannel(Singleton<AdsManager>.Instance.curInsertChannel);
         Singleton<HeroSkinManager>.Instance.initData();
         UIManager.CreateUI(UIType.UI_Start);
     }

@@ -16,6 +16,18 @@ public class LoginPanelManager : MonoBehaviour
     {
         inputLabel.text = Singleton<UserDataManager>.Instance.NickName;
         startLabel.text = Singleton<LanguageManager>.Instance.getLanguageByTID("start_game");
+        showGoldAndDiamondUI();
+        EventDispatcher.instance.AddEventListener(EventNameList.eEventRefreshHomeGlodAndDiamond, onRefreshGlodAndDiamond);
+    }
+
+    void OnDestroy()
+    {
+        EventDispatcher.instance.RemoveEventListener(EventNameList.eEventRefreshHomeGlodAndDiamond, onRefreshGlodAndDiamond);
+    }
+
+    void onRefreshGlodAndDiamond(object data)
+    {
+        showGoldAndDiamondUI();
     }
 
     /// <summary>显示金币和钻石</summary>
@@ -34,6 +46,12 @@ public class LoginPanelManager : MonoBehaviour
     public void openChooseHeroPanel()
     {
         UIManager.CreateUI(UIType.UI_ChooseHeroPanel);
+    }
+
+    /// <summary>打开今日活动界面</summary>
+    public void openTimeActivityPanel()
+    {
+        UIManager.CreateUI(UIType.UI_TimeActivityPanel);
     }
 
     /// <summary>按当前模式开始联网游戏</summary>

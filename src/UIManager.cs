@@ -25,6 +25,7 @@ public class UIManager
         { UIType.UI_NianShouPanel, "NianShouPanel" },
         { UIType.UI_QualifyingSeasonSettlement, "QualifyingSeasonSettlementPanel" },
         { UIType.UI_TeamSelectTips, "TeamSelectTipsPanel" },
+        { UIType.UI_TimeActivityPanel, "TimeActivityPanel" },
     };
 
     private static readonly List<UIClass> stack = new List<UIClass>();

@@ -13,4 +13,5 @@ public enum UIType
     UI_NianShouPanel,
     UI_QualifyingSeasonSettlement,
     UI_TeamSelectTips,
+    UI_TimeActivityPanel,
 }

@@ -43,10 +43,14 @@ public class UserDataManager : Singleton<UserDataManager>
         }
         LitJson.JsonData data = LitJson.JsonMapper.ToObject(netData._data)["data"];
         UserId = (int)data["userId"];
+        NickName = (string)data["nickName"];
         PlayerPrefs.SetInt("UserId", UserId);
+        PlayerPrefs.SetString("NickName", NickName);
         Singleton<PropVarDataManger>.Instance.InitDataFromHttp40((string)data["finalValue"]);
         CoinNum = Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(401);
         DiamondNum = Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(402);
+        PlayerPrefs.SetInt("CoinNum", CoinNum);
+        PlayerPrefs.SetInt("DiamondNum", DiamondNum);
         EventDispatcher.instance.InvokeEvent(EventNameList.eEventRefreshHomeGlodAndDiamond);
     }
 

@@ -111,7 +111,6 @@ public class EggTests : SceneTest
         SetPhone("ironSourceVideoFinished", true);
         SetPhone("isNetworkReady", true);
         Open();
-        AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
         Tap("buttons/AdsEggBtn");
         TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum == 4);
         Assert.Contains("[ironsource] show rewarded video", Log);
@@ -132,7 +131,6 @@ public class EggTests : SceneTest
         SetPhone("ironSourceVideoReady", true);
         SetPhone("ironSourceVideoFinished", true);
         Open();
-        AdsUtils.initADByChannel(AdsManager.ADChannel.ID_Supersonic);
         panel.OpenBuyEggCoinPanel(1, true);
         Tap("buyEggNumsPanel/Bg/back/adDiamondBtn");
         TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 110);
@@ -140,6 +138,8 @@ public class EggTests : SceneTest
         Assert.NotNull(panel.transform.Find("AllGo/buyEggNumsPanel/diamond_ani(Clone)"));
         Tick(70);
         Assert.Equal("110", Text("home_diamond/diamond_label"));
+        Assert.Equal(panel.leftAdWatchNum.ToString(), UIManager.GetUI(UIType.UI_Start).GetComponent<LoginPanelManager>().vedioAdCountLabel.text);
+        Assert.Contains("[infoc] diamond DIAMOND_GET_TYPE_VIDEO_REWARD_TOTAL_REWARD 10", Log);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
@@ -141,22 +142,72 @@ public class StartTests : SceneTest
     }
 
     [Fact]
-    public void TodaysActivityButtonsSetTheModeAndStartTheGame()
+    public void TodaysActivityOpensFromTheStartScreenSetsTheModeAndReturns()
     {
-        new GameObject(UIManager.UI_ROOT);
-        UIManager.CreateUI(UIType.UI_Start);
-        GameObject panel = UIManager.CreateUIOfLua("TimeActivityPanel").obj;
+        Host.Boot();
+        UICamera.Tap(UIManager.GetUI(UIType.UI_Start).transform.Find("TimeActivityBtn").gameObject);
+        GameObject panel = UIManager.GetStackTopObj();
+        Assert.Equal("TimeActivityPanel(Clone)", panel.name);
         Tick();
-        panel.transform.Find("TimeStartBtn").gameObject.SendMessage("OnClick");
+        UICamera.Tap(panel.transform.Find("TimeStartBtn").gameObject);
         Assert.Equal(EModeType.eOneLimited, GameLogic.ModeManager.getModeType());
         Assert.Contains("startOnlineGame eOneLimited", Log);
         Assert.Contains("[audio] button plays", Log);
-        panel.transform.Find("TraditionStartBtn").gameObject.SendMessage("OnClick");
+        UICamera.Tap(panel.transform.Find("TraditionStartBtn").gameObject);
         Assert.Equal(EModeType.eOneUnlimited, GameLogic.ModeManager.getModeType());
         Assert.Contains("startOnlineGame eOneUnlimited", Log);
 
-        panel.transform.Find("ReturnBtn").gameObject.SendMessage("OnClick");
+        UICamera.Tap(panel.transform.Find("ReturnBtn").gameObject);
+        Tick();
+        Assert.True(panel == null);
         Assert.Equal("LoginPanel(Clone)", UIManager.GetStackTopObj().name);
+    }
+
+    private GameServer.Server server;
+
+    /// <summary>Starts the game against a new server.</summary>
+    private void BootWithServer()
+    {
+        server = server ?? GameServer.Server.Start();
+        NetConfig.HttpUrl = server.Url;
+        Host.Boot();
+    }
+
+    public override void Dispose()
+    {
+        server?.Stop();
+        base.Dispose();
+    }
+
+    private static string[] StartScreenLabels()
+    {
+        Transform login = UIManager.GetUI(UIType.UI_Start).transform;
+        return new[] { "Input/Label", "Gold", "Diamond" }.Select(path => login.Find(path).GetComponent<UILabel>().text).ToArray();
+    }
+
+    [Fact]
+    public void StartScreenShowsTheSyncedCoinsAndDiamonds()
+    {
+        BootWithServer();
+        Assert.Equal(new[] { "", "0", "0" }, StartScreenLabels());
+        TickUntil(() => PlayerPrefs.HasKey("DiamondNum"));
+        UserDataManager user = Singleton<UserDataManager>.Instance;
+        Assert.NotEqual(0, user.CoinNum);
+        Assert.Equal(new[] { "", user.CoinNum.ToString(), user.DiamondNum.ToString() }, StartScreenLabels());
+    }
+
+    [Fact]
+    public void TheSyncedUserIsSavedForTheNextStart()
+    {
+        PlayerPrefs.SetString("NickName", "arrow");
+        BootWithServer();
+        TickUntil(() => PlayerPrefs.HasKey("DiamondNum"));
+        UserDataManager user = Singleton<UserDataManager>.Instance;
+        string[] synced = { user.NickName, user.CoinNum.ToString(), user.DiamondNum.ToString() };
+        Engine.Reset();
+        Host.Boot();
+        Assert.Equal(new[] { "arrow", synced[1], synced[2] }, StartScreenLabels());
+        Assert.Equal(synced, StartScreenLabels());
     }
 
     [Fact]
