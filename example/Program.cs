@@ -23,7 +23,7 @@ public static class Host
 
     public static void Boot()
     {
-        if (Server == null)
+        if (Server == null && NetConfig.HttpUrl == string.Empty)
         {
             Server = GameServer.Server.Start();
             NetConfig.HttpUrl = Server.Url;

@@ -19,12 +19,17 @@ public class EggTests : SceneTest
         base.Dispose();
     }
 
-    /// <summary>Starts the game, waits for the user sync, and opens the egg screen.</summary>
+    /// <summary>Starts the game, waits for the user sync, and opens the egg screen the game's way: the hero screen's way to get pieces of skin 161.</summary>
     private void Open()
     {
         Host.Boot();
         TickUntil(() => Singleton<UserDataManager>.Instance.DiamondNum == 100);
-        panel = UIManager.CreateUI(UIType.UI_ActivityEggPanel).obj.GetComponent<ViewEggActivityPanel>();
+        UICamera.Tap(UIManager.GetUI(UIType.UI_Start).transform.Find("HeroBtn").gameObject);
+        Tick(10);
+        ChooseHeroPanel hero = UIManager.GetUI(UIType.UI_ChooseHeroPanel).GetComponent<ChooseHeroPanel>();
+        UICamera.Tap(hero.allHeroHead.Find(h => h.heroSkinItem.hero_id == 161).gameObject);
+        UICamera.Tap(hero.transform.Find("ToGetButton").gameObject);
+        panel = UIManager.GetUI(UIType.UI_ActivityEggPanel).GetComponent<ViewEggActivityPanel>();
         Tick();
     }
 
@@ -86,6 +91,20 @@ public class EggTests : SceneTest
     }
 
     [Fact]
+    public void ARefusedDrawShowsTheTipAndNoPrize()
+    {
+        Open();
+        Singleton<PropVarDataManger>.Instance.RefreshAllPropStr("500:1");
+        Tap("buttons/OneEggBtn");
+        TickUntil(() => UIManager.Root.transform.Find("TipsPanel(Clone)") != null);
+        Assert.Equal("[ffff00]" + Singleton<LanguageManager>.Instance.getLanguageByTID("no_network_connection"), UIManager.Root.transform.Find("TipsPanel(Clone)/Label").GetComponent<UILabel>().text);
+        Assert.False(panel.lockPanel.gameObject.activeSelf);
+        Tick(150);
+        Assert.False(Active("getOneRewardPanel"));
+        Assert.Equal(1, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(500));
+    }
+
+    [Fact]
     public void DrawTenWithoutEnoughTokensOrDiamondsOffersTheStores()
     {
         Open();
@@ -114,6 +133,12 @@ public class EggTests : SceneTest
         Tap("buttons/AdsEggBtn");
         TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum == 4);
         Assert.Contains("[ironsource] show rewarded video", Log);
+        Assert.Equal("广告扭蛋[剩余4]", Text("buttons/adsEggBtnLabel"));
+        Tick(150);
+        Tap("getOneRewardPanel");
+        UICamera.Tap(panel.allBtnItems[1].gameObject);
+        Tap("buttons/AdsEggBtn");
+        TickUntil(() => Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(1, 1).advNum == 4);
         Assert.Equal("广告扭蛋[剩余4]", Text("buttons/adsEggBtnLabel"));
 
         Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(2, 1).advNum = 0;

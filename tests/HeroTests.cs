@@ -120,24 +120,32 @@ public class HeroTests : SceneTest
     [Fact]
     public void PiecesShowProgressUntilEnoughThenBuildTheSkin()
     {
-        {
-            ChooseHeroPanel panel = OpenScreen();
-            HeroHead pieceHero = panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 161);
-            Singleton<PropVarDataManger>.Instance.InitDataFromHttp40("2161:3");
-            UICamera.Tap(pieceHero.gameObject);
-            Assert.Equal("[b12c08]3[04285d]/10", Text(panel, "Piece/pictureLabel"));
-            Assert.True(panel.transform.Find("ToGetButton").gameObject.activeSelf);
-            Assert.False(panel.transform.Find("CompositeButton").gameObject.activeSelf);
+        ChooseHeroPanel panel = OpenScreen();
+        UICamera.Tap(panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 161).gameObject);
+        Assert.Equal("[b12c08]5[04285d]/10", Text(panel, "Piece/pictureLabel"));
+        Assert.False(panel.transform.Find("CompositeButton").gameObject.activeSelf);
 
-            Singleton<PropVarDataManger>.Instance.RefreshAllPropStr("2161:7");
-            UICamera.Tap(pieceHero.gameObject);
-            Assert.True(panel.transform.Find("CompositeButton").gameObject.activeSelf);
-            UICamera.Tap(panel.transform.Find("CompositeButton").gameObject);
-            TickUntil(() => Singleton<HeroSkinManager>.Instance.isHasSkin(161, 161));
-            Assert.Equal(0, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(2161));
-            Assert.True(Singleton<HeroSkinManager>.Instance.getSkinSystem(161)._new);
-            Assert.Equal("合成成功", UIManager.Root.transform.Find("TipsPanel(Clone)/Label").GetComponent<UILabel>().text);
-        }
+        // Pieces come from the egg screen's draws: ten tokens for 100 diamonds, one ten-draw.
+        UICamera.Tap(panel.transform.Find("ToGetButton").gameObject);
+        Transform egg = UIManager.GetUI(UIType.UI_ActivityEggPanel).transform;
+        Tick();
+        UICamera.Tap(egg.Find("AllGo/buttons/TenEggBtn").gameObject);
+        UICamera.Tap(egg.Find("AllGo/buyEggNumsPanel/Bg/back/buyBtn").gameObject);
+        TickUntil(() => Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(2161) >= 10);
+        Tick(150);
+        UICamera.Tap(egg.Find("AllGo/CloseBtn").gameObject);
+
+        UICamera.Tap(UIManager.GetUI(UIType.UI_Start).transform.Find("HeroBtn").gameObject);
+        Tick(10);
+        panel = UIManager.GetUI(UIType.UI_ChooseHeroPanel).GetComponent<ChooseHeroPanel>();
+        UICamera.Tap(panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 161).gameObject);
+        Assert.False(panel.transform.Find("ToGetButton").gameObject.activeSelf);
+        int pieces = Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(2161);
+        UICamera.Tap(panel.transform.Find("CompositeButton").gameObject);
+        TickUntil(() => Singleton<HeroSkinManager>.Instance.isHasSkin(161, 161));
+        Assert.Equal(pieces - 10, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(2161));
+        Assert.True(Singleton<HeroSkinManager>.Instance.getSkinSystem(161)._new);
+        Assert.Equal("合成成功", UIManager.Root.transform.Find("TipsPanel(Clone)/Label").GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -145,6 +153,11 @@ public class HeroTests : SceneTest
     {
         try
         {
+            // Ten lost battles have brought the pet to 10 power, on the server as on the client.
+            for (int i = 0; i < 10; i++)
+            {
+                server.Answer("305", "{\"petId\":4001}");
+            }
             Util.CallMethod("PetDataDicSystem", "SetCurPetOfTest", 4001);
             Util.CallMethod("PetDataDicSystem", "SetCurPetPower", 4001, 10);
             ChooseHeroPanel panel = OpenScreen();
@@ -160,7 +173,7 @@ public class HeroTests : SceneTest
             Assert.Single(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => url.Contains("key=222"));
             Assert.Contains("\"num\":3", Singleton<NetManager>.Instance.m_dicHttpUrls.Values.First(url => url.Contains("key=222")));
             Assert.Equal(7, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700));
-            Assert.Equal("6/20", Text(panel, "petSetting/petPowerProgressGo/petPowerBg/progressLb"));
+            Assert.Equal("16/20", Text(panel, "petSetting/petPowerProgressGo/petPowerBg/progressLb"));
         }
         finally
         {

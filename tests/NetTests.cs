@@ -37,7 +37,7 @@ public class NetTests : SceneTest
             JsonData reply = JsonMapper.ToObject(got["food"]._data);
             Assert.Equal(0, (int)reply["code"]);
             Assert.Equal(222, (int)reply["key"]);
-            Assert.Equal(6, (int)reply["data"]["petList"]["petPower"]);
+            Assert.Equal(GameServer.Handlers.MAX_PET_POWER, (int)reply["data"]["petList"]["petPower"]);
             Assert.Equal("700:-3", (string)reply["data"]["changeValue"]);
             Assert.Equal(105, (int)JsonMapper.ToObject(got["diamond"]._data)["data"]["diamond"]);
             Assert.False(GzHttpLogic.RecvHasHttpName(NetConfig.HttpName));

@@ -45,6 +45,12 @@ public class QualifyingTests : SceneTest
         net.C2S_StartMatchTeam();
         TickUntil(() => started != null);
         Assert.Equal(1, started.data.state);
+        created = null;
+        net.C2S_CreateTeam();
+        TickUntil(() => polled != null);
+        Assert.Null(created);
+        Assert.Equal(teamId, Singleton<QualifyingDataManager>.Instance.TeamId);
+        polled = null;
 
         Singleton<QualifyingDataManager>.Instance.IsReceiveNet = false;
         net.C2S_PollingStatus();

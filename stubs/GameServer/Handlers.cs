@@ -13,11 +13,14 @@ namespace GameServer
         public const int COIN = 401, DIAMOND = 402, FOOD = 700, PIECE_161 = 2161, MAX_PET_POWER = 20;
 
         public readonly Dictionary<int, Func<JsonObject, JsonObject>> ByKey = new Dictionary<int, Func<JsonObject, JsonObject>>();
-        private readonly Dictionary<int, int> props = new Dictionary<int, int> { { COIN, 1000 }, { DIAMOND, 100 }, { FOOD, 10 }, { PIECE_161, 10 } };
+        private readonly Dictionary<int, int> props = new Dictionary<int, int> { { COIN, 1000 }, { DIAMOND, 100 }, { FOOD, 10 }, { PIECE_161, 5 } };
         private readonly Dictionary<int, int> petPower = new Dictionary<int, int>();
         private readonly Dictionary<int, int> activityScore = new Dictionary<int, int> { { 1, 0 } };
         private readonly System.Random random = new System.Random(7);
-        private int nextUserId = 1000, teamId, teamState, score = 1000, videoTimes = 5, coinDraws = 5;
+        private int nextUserId = 1000, teamId, teamState, score = 1000, adDiamondTimes = 5;
+        private bool seasonRewarded;
+        /// <summary>Ad draws and coin draws left in each box (boxId), 5 to start.</summary>
+        private readonly Dictionary<int, int> videoTimes = new Dictionary<int, int>(), coinDraws = new Dictionary<int, int>();
         /// <summary>The draw pools, prop id and count: the default boxes' (token 500) and the pet boxes'.</summary>
         private static readonly int[][] pool = { new[] { COIN, 100 }, new[] { DIAMOND, 10 }, new[] { FOOD, 2 }, new[] { PIECE_161, 5 } };
         private static readonly int[][] petPool = { new[] { 4001, 1 }, new[] { FOOD, 5 }, new[] { COIN, 200 } };
@@ -35,7 +38,7 @@ namespace GameServer
             ByKey[220] = FirstCharge;
             ByKey[221] = NianShouData;
             ByKey[222] = GivePetFood;
-            ByKey[300] = req => new JsonObject { ["seasonId"] = 1, ["score"] = score, ["rewardValue"] = Props(new[] { DIAMOND, 50 }) };
+            ByKey[300] = SeasonReward;
             ByKey[301] = CreateTeam;
             ByKey[302] = req => Team(req, 1);
             ByKey[303] = req => Team(req, 0);
@@ -93,21 +96,25 @@ namespace GameServer
         private JsonObject UseEgg(JsonObject req)
         {
             int eggId = Int(req, "eggId"), boxId = Int(req, "boxId"), num = Int(req, "num", 1), openType = Int(req, "openType", 1);
-            int[] cost = openType == 1 ? new[] { eggId, num } : openType == 3 ? new[] { COIN, 100 * num } : new[] { 0, 0 };
-            if (Count(cost[0]) < cost[1] || (openType == 2 && videoTimes < num) || (openType == 3 && coinDraws < num))
+            int[] cost = openType == 1 ? new[] { eggId, num } : new[] { COIN, openType == 3 ? 100 * num : 0 };
+            Dictionary<int, int> draws = openType == 2 ? videoTimes : openType == 3 ? coinDraws : null;
+            int left = draws == null ? 0 : draws.GetValueOrDefault(boxId, 5);
+            if (Count(cost[0]) < cost[1] || (draws != null && left < num))
             {
-                return new JsonObject { ["code"] = 0, ["boxId"] = boxId, ["openType"] = openType };
+                throw new InvalidOperationException("box " + boxId + " can't be drawn with openType " + openType);
             }
-            videoTimes -= openType == 2 ? num : 0;
-            coinDraws -= openType == 3 ? num : 0;
+            if (draws != null)
+            {
+                draws[boxId] = left -= num;
+            }
             int[][] from = eggId == 500 ? pool : petPool;
             List<int[]> rewards = Enumerable.Range(0, num).Select(i => from[random.Next(from.Length)]).ToList();
-            string change = Props(new[] { cost[0], -cost[1] });
+            string change = cost[1] == 0 ? "" : Props(new[] { cost[0], -cost[1] });
             string reward = Props(rewards.ToArray());
             return new JsonObject
             {
                 ["code"] = 1, ["boxId"] = boxId, ["openType"] = openType,
-                ["lastNum"] = openType == 2 ? videoTimes : openType == 3 ? coinDraws : Count(cost[0]),
+                ["lastNum"] = draws != null ? left : Count(cost[0]),
                 ["changeValue"] = change, ["rewardValue"] = reward, ["exchangeValue"] = reward,
                 ["finalValue"] = Final(rewards.Select(r => r[0]).Append(cost[0]).Append(COIN).Append(DIAMOND)),
             };
@@ -125,7 +132,7 @@ namespace GameServer
 
         private JsonObject VideoCountDown(JsonObject req)
         {
-            return new JsonObject { ["a_times"] = videoTimes };
+            return new JsonObject { ["a_times"] = adDiamondTimes };
         }
 
         /// <summary>Spends num diamonds (operateType 2) or adds them for a watched video (any other type).</summary>
@@ -134,14 +141,14 @@ namespace GameServer
             int num = Int(req, "num");
             if (Int(req, "operateType", 1) != 2)
             {
-                videoTimes = Math.Max(0, videoTimes - 1);
+                adDiamondTimes = Math.Max(0, adDiamondTimes - 1);
                 Props(new[] { DIAMOND, num });
             }
             else if (Count(DIAMOND) >= num)
             {
                 Props(new[] { DIAMOND, -num });
             }
-            return new JsonObject { ["diamond"] = Count(DIAMOND), ["a_times"] = videoTimes };
+            return new JsonObject { ["diamond"] = Count(DIAMOND), ["a_times"] = adDiamondTimes };
         }
 
         /// <summary>Turns 10 pieces (pieceId) into the skin with the same id less 2000.</summary>
@@ -166,11 +173,11 @@ namespace GameServer
             return new JsonObject { ["activityId"] = 2, ["score"] = activityScore.GetValueOrDefault(2), ["isEnd"] = false };
         }
 
-        /// <summary>Each food (700) gives the pet 2 power, up to 20.</summary>
+        /// <summary>Each food (700) gives the pet 2 power, up to 20; a pet not seen before is full.</summary>
         private JsonObject GivePetFood(JsonObject req)
         {
             int petId = Int(req, "petId"), num = Math.Min(Int(req, "num", 1), Count(FOOD));
-            petPower[petId] = Math.Min(MAX_PET_POWER, petPower.GetValueOrDefault(petId) + 2 * num);
+            petPower[petId] = Math.Min(MAX_PET_POWER, petPower.GetValueOrDefault(petId, MAX_PET_POWER) + 2 * num);
             string change = Props(new[] { FOOD, -num });
             return new JsonObject
             {
@@ -179,8 +186,21 @@ namespace GameServer
             };
         }
 
+        /// <summary>The season's reward, given once; later calls answer no reward.</summary>
+        private JsonObject SeasonReward(JsonObject req)
+        {
+            string reward = seasonRewarded ? "" : Props(new[] { DIAMOND, 50 });
+            seasonRewarded = true;
+            return new JsonObject { ["seasonId"] = 1, ["score"] = score, ["rewardValue"] = reward };
+        }
+
+        /// <summary>A new idle team; while the player's team is matching, that team.</summary>
         private JsonObject CreateTeam(JsonObject req)
         {
+            if (teamState == 1)
+            {
+                return new JsonObject { ["teamId"] = teamId, ["score"] = score, ["state"] = teamState };
+            }
             teamId++;
             teamState = 0;
             return new JsonObject { ["teamId"] = teamId, ["score"] = score, ["state"] = teamState };

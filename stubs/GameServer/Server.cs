@@ -1,7 +1,8 @@
 // Stand-in for the game's HTTP server: answers GET /arrow/operation?content=<json>&key=<n>&...
 // on 127.0.0.1 with {"code":0,"key":n,"message":"","data":{...}}, one handler per task key, and
-// serves a small key=value text under /downloadFile/ in place of the CDN.
+// serves the files of its cdn/ folder under /downloadFile/ in place of the CDN.
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -53,9 +54,11 @@ namespace GameServer
                 {
                     return;
                 }
-                string body = context.Request.Url.AbsolutePath.StartsWith("/downloadFile/")
-                    ? "every_day=1\nreward=100\n"
-                    : Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString();
+                string path = context.Request.Url.AbsolutePath;
+                string file = Path.Combine(AppContext.BaseDirectory, "cdn", path.Substring(path.IndexOf('/', 1) + 1));
+                string body = !path.StartsWith("/downloadFile/") ? Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString()
+                    : File.Exists(file) ? File.ReadAllText(file) : "not found";
+                context.Response.StatusCode = body == "not found" ? 404 : 200;
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 try
                 {
