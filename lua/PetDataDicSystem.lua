@@ -37,6 +37,17 @@ function PetDataDicSystem.UnLockPet(petId)
     unlocked[petId] = true
 end
 
+function PetDataDicSystem.IsUnLockPet(petId)
+    return unlocked[petId] == true
+end
+
+-- 已解锁的宠物出战
+function PetDataDicSystem.SetCurChoosePet(petId)
+    if unlocked[petId] then
+        curPetId = petId
+    end
+end
+
 -- 测试: 解锁并出战, 体力为满
 function PetDataDicSystem.SetCurPetOfTest(petId)
     unlocked[petId] = true

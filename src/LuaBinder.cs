@@ -17,5 +17,9 @@ public static class LuaBinder
         HeroSkinManagerWrap.Register(L);
         UserDataManagerWrap.Register(L);
         RotaryCtrlWrap.Register(L);
+        UnityEngine_ObjectWrap.Register(L);
+        UnityEngine_GameObjectWrap.Register(L);
+        UnityEngine_TransformWrap.Register(L);
+        UIManagerWrap.Register(L);
     }
 }

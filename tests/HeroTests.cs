@@ -182,6 +182,32 @@ public class HeroTests : SceneTest
     }
 
     [Fact]
+    public void PetChooserShowsTheUnlockedPetsAndTheChosenOneComesBack()
+    {
+        Util.CallMethod("PetDataDicSystem", "UnLockPet", 4002);
+        Util.CallMethod("PetDataDicSystem", "UnLockPet", 4005);
+        ChooseHeroPanel panel = OpenScreen();
+        UICamera.Tap(panel.choosePetBtn);
+        Transform chooser = UIManager.GetStackTopObj().transform;
+        Assert.Equal("ChoosePetPanel(Clone)", chooser.name);
+        Assert.True(chooser.Find("pets/4002").gameObject.activeSelf);
+        Assert.True(chooser.Find("pets/4005").gameObject.activeSelf);
+        Assert.False(chooser.Find("pets/4013").gameObject.activeSelf);
+        Assert.Null(panel.transform.Find("petSetting/petGo/model"));
+
+        UICamera.Tap(chooser.Find("pets/4005").gameObject);
+        Assert.True(chooser.Find("pets/4005/selected").gameObject.activeSelf);
+        Assert.False(chooser.Find("pets/4002/selected").gameObject.activeSelf);
+        UICamera.Tap(chooser.Find("CloseBtn").gameObject);
+        Tick();
+        Assert.True(chooser == null);
+        Assert.Same(panel.gameObject, UIManager.GetStackTopObj());
+        Assert.Equal(4005, UnityLuaTools.getIntValueOfLua("PetDataDicSystem", "GetCurChoosePetId"));
+        Assert.NotNull(panel.transform.Find("petSetting/petGo/model"));
+        Util.CallMethod("PetDataDicSystem", "ClearPet");
+    }
+
+    [Fact]
     public void HeroScreenButtonsOpenTheirScreens()
     {
         ChooseHeroPanel panel = OpenScreen();

@@ -4,6 +4,12 @@ using Xunit;
 
 public class UiTests : SceneTest
 {
+    public UiTests()
+    {
+        // The bulbs' second colour is static: an egg screen's pool may have made it blue.
+        GzLightManager.Cur_Light_Type2 = GzLightManager.SP_PURPLE;
+    }
+
     private static GameObject Load(string path)
     {
         return (GameObject)Object.Instantiate(Resources.Load<GameObject>(path));

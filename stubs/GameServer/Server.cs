@@ -54,14 +54,14 @@ namespace GameServer
                 {
                     return;
                 }
-                string path = context.Request.Url.AbsolutePath;
-                string file = Path.Combine(AppContext.BaseDirectory, "cdn", path.Substring(path.IndexOf('/', 1) + 1));
-                string body = !path.StartsWith("/downloadFile/") ? Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString()
-                    : File.Exists(file) ? File.ReadAllText(file) : "not found";
-                context.Response.StatusCode = body == "not found" ? 404 : 200;
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
                 try
                 {
+                    string path = context.Request.Url.AbsolutePath;
+                    string file = Path.Combine(AppContext.BaseDirectory, "cdn", path.Substring(path.IndexOf('/', 1) + 1));
+                    string body = !path.StartsWith("/downloadFile/") ? Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString()
+                        : File.Exists(file) ? File.ReadAllText(file) : "not found";
+                    byte[] bytes = Encoding.UTF8.GetBytes(body);
+                    context.Response.StatusCode = body == "not found" ? 404 : 200;
                     context.Response.ContentType = "application/json; charset=utf-8";
                     context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     context.Response.Close();
