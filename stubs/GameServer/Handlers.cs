@@ -197,12 +197,11 @@ namespace GameServer
         /// <summary>A new idle team; while the player's team is matching, that team.</summary>
         private JsonObject CreateTeam(JsonObject req)
         {
-            if (teamState == 1)
+            if (teamState != 1)
             {
-                return new JsonObject { ["teamId"] = teamId, ["score"] = score, ["state"] = teamState };
+                teamId++;
+                teamState = 0;
             }
-            teamId++;
-            teamState = 0;
             return new JsonObject { ["teamId"] = teamId, ["score"] = score, ["state"] = teamState };
         }
 

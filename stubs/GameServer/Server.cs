@@ -58,10 +58,11 @@ namespace GameServer
                 {
                     string path = context.Request.Url.AbsolutePath;
                     string file = Path.Combine(AppContext.BaseDirectory, "cdn", path.Substring(path.IndexOf('/', 1) + 1));
-                    string body = !path.StartsWith("/downloadFile/") ? Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString()
-                        : File.Exists(file) ? File.ReadAllText(file) : "not found";
+                    bool cdn = path.StartsWith("/downloadFile/"), missing = cdn && !File.Exists(file);
+                    string body = !cdn ? Answer(context.Request.QueryString["key"], context.Request.QueryString["content"]).ToJsonString()
+                        : missing ? "not found" : File.ReadAllText(file);
                     byte[] bytes = Encoding.UTF8.GetBytes(body);
-                    context.Response.StatusCode = body == "not found" ? 404 : 200;
+                    context.Response.StatusCode = missing ? 404 : 200;
                     context.Response.ContentType = "application/json; charset=utf-8";
                     context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     context.Response.Close();
