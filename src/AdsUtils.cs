@@ -840,11 +840,9 @@ public class AdsUtils {
                                     Debug.LogError("广告 是国内用户,本次应该播放非头条广告 但是其他没有准备好  播放头条");
                                 }
 
-                                // The TouTiao video is shown before its readiness is checked, so
-                                // the B4 event reflects readiness after the show call.
-                                WMSDKUtils.Instance.ShowWMVideo();
                                 if (WMSDKUtils.Instance.CanShowWMVideo())
                                 {
+                                    WMSDKUtils.Instance.ShowWMVideo();
                                     if (runTKEvent)
                                     {
                                         GzTK.TKEventOfADShow("B4S", ret);

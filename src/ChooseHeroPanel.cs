@@ -41,6 +41,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
     GameObject selectedIcon;
     List<HeroSkinSystem> allHero = new List<HeroSkinSystem>();
     public List<HeroHead> allHeroHead = new List<HeroHead>();
+    IEnumerator headBuilder;
     public int initId = -1;
 
     public GameObject cancleBtn ;
@@ -269,6 +270,9 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
     public void RefreshUI(int skinId)
     {
         RefreshHeadData();
+        // The heads are built a frame later by a coroutine, so they are built here at once.
+        StopCoroutine(headBuilder);
+        while (headBuilder.MoveNext()) { }
         HeroHead hh = GetIndexOfSkinId(skinId);
         hh.BeSelected(hh.gameObject);
         UIPanel up = headPosition.transform.GetComponent<UIPanel>();
@@ -287,7 +291,13 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
     {
 
         allHeroHead.Clear();
-        StartCoroutine(InitHeadOfParam(allHero));
+        // A build still running would add its heads to the new list.
+        if (headBuilder != null)
+        {
+            StopCoroutine(headBuilder);
+        }
+        headBuilder = InitHeadOfParam(allHero);
+        StartCoroutine(headBuilder);
     }
 
     void GetTagsHero()
@@ -1040,7 +1050,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
         UIEventListener.Get(tipspanel).onClick = ClosePowerTipsPanel;
         GameObject giveFoodBtn = transform.Find("petSetting/petPowerProgressGo/giveFoodBtn").gameObject;
         UIEventListener.Get(giveFoodBtn).onClick = GivePetFoodLogic;
-        // The button has both handlers: onClick feeds one food, and onPress drives the
+        // The button has both handlers: onClick feeds one food after a tap, and onPress drives the
         // hold-to-feed count.
         UIEventListener.Get(giveFoodBtn).onPress = delegate (GameObject go, bool state) { GiveFoodLogicAll(state); };
         RefreshPetPower();
@@ -1149,6 +1159,9 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
 
     public void GivePetFoodLogic(GameObject go)
     {
+        // The click that follows a hold's release would feed one more: the release has sent them.
+        if (allEatNum > 1)
+            return;
         int curChoosePetId = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId", new object[0])[0].ToString());
         if (curChoosePetId != 0)
         {
@@ -1189,9 +1202,9 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
              // The new power must reach the Lua pet data before RefreshPetPower, which reads it
              // back from there.
              LuaFramework.Util.CallMethod("PetDataDicSystem", "SetCurPetPower", new object[] { pGetDailySigninRewardRecvContent.data.petList.petId, pGetDailySigninRewardRecvContent.data.petList.petPower });
-             RefreshPetPower();
 			 GzTK.TKEvent("PET_FOOD_SUCESS_NUM");
         }
+        RefreshPetPower();
     }
 
     public void ClosePowerTipsPanel(GameObject go)

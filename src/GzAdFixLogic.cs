@@ -13,7 +13,7 @@ using UnityEngine;
 public class GzAdFixLogic : MonoBehaviour
 {
     public const bool AD_FIX_LOGIC_TRUE = true;
-    public const bool AD_FIX_LOGIC_FALSE = true;
+    public const bool AD_FIX_LOGIC_FALSE = false;
 
     // 广告厂商是否强制 走头条逻辑 
 

@@ -103,15 +103,15 @@ public class GzHttpLogic
     }
 
     /// <summary>
-    /// The JSON is appended as is, with no URL encoding, and is followed by the common query tail.
-    /// Example: type 5 gives "...content={json}&amp;key=5&amp;protocolVer=...".
+    /// The JSON is URL-encoded, so an &amp;, # or space in a value stays inside it, and is followed
+    /// by the common query tail. Example: type 5 gives "...content=%7B...%7D&amp;key=5&amp;protocolVer=...".
     /// </summary>
     public static string getPath(JsonObject param, int type)
     {
         string str = string.Empty;
         StringBuilder sbUrl = new StringBuilder(NetConfig.HttpUrl)
                             .Append("/arrow/operation?content=");
-        sbUrl.Append(param.getJsonString());
+        sbUrl.Append(Uri.EscapeDataString(param.getJsonString()));
         sbUrl.Append(getHttpTailOfInt(type));
 
         str = sbUrl.ToString();

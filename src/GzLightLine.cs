@@ -39,9 +39,9 @@ public class GzLightLine : MonoBehaviour
     /// <returns>灯泡颜色类型</returns>
     public int getLineEndLightType()
     {
-        // Bulbs alternate colour, so an even length ends on the start colour. Example: len 4
-        // starting on 0 gives 0,1,0,1. An odd length ends on the other colour.
-        if (len % 2 == 0)
+        // Bulbs alternate colour, so an odd length ends on the start colour. Example: len 4
+        // starting on 0 gives 0,1,0,1. An even length ends on the other colour.
+        if (len % 2 == 1)
         {
             return line_start_light_type;
         }

@@ -106,9 +106,8 @@ public class GzNetData
     /// <summary>获得最后一次发送时间 减去第一次发送时间 除以 1000万 等于经过的秒数</summary>
     public float getAllTime()
     {
-        // Ticks are 100ns, so dividing by 10^7 gives seconds. Integer division truncates before
-        // the conversion to float. Example: 25,000,000 ticks gives 2, not 2.5.
-        return (endTime - startTime) / 1000L / 10000L;
+        // Ticks are 100ns, so dividing by 10^7 gives seconds. Example: 25,000,000 ticks gives 2.5.
+        return (endTime - startTime) / 10000000f;
     }
 
     /// <summary>转换成整形</summary>
@@ -172,8 +171,7 @@ public class GzNetData
 
         sb.append(" 执行发送次数" + getAllSendCount() + "次");
         sb.append(" 发送" + getAllEffectiveCount() + "条有效");
-        // If less than one second has passed, getAllTime is 0 and the float division gives
-        // Infinity or NaN.
+        // If no time has passed, getAllTime is 0 and the float division gives Infinity or NaN.
         float revTime = getAllEffectiveCount() / getAllTime();
         revTime = (float)Math.Round(revTime, 2);
         sb.append("平均每秒应发" + revTime + "个");

@@ -777,6 +777,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             else
             {
                 Debug.LogError("未知的奖池类型" + itemsList[i].eggType + " : " + itemsList[i].boxId);
+                continue;
             }
 
             btnItem.setBoxID(itemsList[i].boxId);
@@ -1774,6 +1775,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         if (useType == 1)
         {
             Destroy(oneEggBtn.GetComponent<TweenRotation>());
+            oneEggBtn.transform.localEulerAngles = new Vector3(0, 0, 0);
         }
         else if (useType == 2)
         {

@@ -30,9 +30,9 @@ public class DataTests
 
         Assert.Equal(2, data.getAllSendCount());
         Assert.Equal(1, data.getAllEffectiveCount());
-        Assert.Equal(2f, data.getAllTime());
+        Assert.Equal(2.5f, data.getAllTime());
         string message = data.getMessage();
-        Assert.StartsWith("共经过时间2秒 执行发送次数2次 发送1条有效平均每秒应发0.5个", message);
+        Assert.StartsWith("共经过时间2.5秒 执行发送次数2次 发送1条有效平均每秒应发0.4个", message);
         Assert.Contains("个\n接收逻辑为0次", message);
         Assert.Contains("实际接收1", message);
     }

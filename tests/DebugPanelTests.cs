@@ -230,7 +230,7 @@ public class DebugPanelTests : SceneTest
             Assert.Equal(nickName, UIManager.GetUI(UIType.UI_Start).GetComponent<LoginPanelManager>().inputLabel.text);
             TickUntil(() => Log.Contains("输出完成"));
             Assert.Contains("code : 0", Log);
-            Assert.Contains(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => url.Contains("\"nickName\":\"" + nickName + "\"") && url.Contains("key=1&"));
+            Assert.Contains(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => System.Uri.UnescapeDataString(url).Contains("\"nickName\":\"" + nickName + "\"") && url.Contains("key=1&"));
         }
         finally
         {

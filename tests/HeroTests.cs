@@ -115,6 +115,17 @@ public class HeroTests : SceneTest
         Assert.Equal(102, Singleton<UserDataManager>.Instance.getSkinId());
         Assert.Same(tera, panel.lastSelectedHead);
         Assert.False(panel.allHeroHead[0].selectedBorder.activeSelf);
+
+        // A rebuild during a rebuild, then a rebuild that shows a given skin at once.
+        panel.RefreshHeadData();
+        Tick(2);
+        panel.RefreshHeadData();
+        Tick(10);
+        Assert.Equal(3, panel.allHeroHead.Count);
+        panel.RefreshUI(101);
+        Assert.Equal(3, panel.allHeroHead.Count);
+        Assert.Equal("军刀猫", Text(panel, "HeroName"));
+        Assert.Same(panel.allHeroHead.Find(h => h.heroSkinItem.hero_id == 101), panel.lastClickedHead);
     }
 
     [Fact]
@@ -169,9 +180,10 @@ public class HeroTests : SceneTest
             Tick(30);
             Assert.True(bar.value > 0.5f);
             UICamera.Press(feed, false);
+            feed.SendMessage("OnClick");
             TickUntil(() => Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700) < 10);
             Assert.Single(Singleton<NetManager>.Instance.m_dicHttpUrls.Values, url => url.Contains("key=222"));
-            Assert.Contains("\"num\":3", Singleton<NetManager>.Instance.m_dicHttpUrls.Values.First(url => url.Contains("key=222")));
+            Assert.Contains("\"num\":3", System.Uri.UnescapeDataString(Singleton<NetManager>.Instance.m_dicHttpUrls.Values.First(url => url.Contains("key=222"))));
             Assert.Equal(7, Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700));
             Assert.Equal("16/20", Text(panel, "petSetting/petPowerProgressGo/petPowerBg/progressLb"));
         }

@@ -29,7 +29,7 @@ public class NetTests : SceneTest
             string diamond = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_OperateDiamond,
                 Request("operateType", 1, "num", 5), string.Empty, data => got["diamond"] = data);
             Assert.NotEqual(food, diamond);
-            Assert.Contains("/arrow/operation?content={\"foodId\":700,\"num\":3,\"petId\":4001}&key=222&protocolVer=1", Singleton<NetManager>.Instance.m_dicHttpUrls[food]);
+            Assert.Contains("/arrow/operation?content=%7B%22foodId%22%3A700%2C%22num%22%3A3%2C%22petId%22%3A4001%7D&key=222&protocolVer=1", Singleton<NetManager>.Instance.m_dicHttpUrls[food]);
             TickUntil(() => got.Count == 2);
 
             Assert.True(got["food"]._isSuccess);

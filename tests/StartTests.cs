@@ -199,14 +199,15 @@ public class StartTests : SceneTest
     [Fact]
     public void TheSyncedUserIsSavedForTheNextStart()
     {
-        PlayerPrefs.SetString("NickName", "arrow");
+        PlayerPrefs.SetString("NickName", "Tom & Jerry");
         BootWithServer();
         TickUntil(() => PlayerPrefs.HasKey("DiamondNum"));
         UserDataManager user = Singleton<UserDataManager>.Instance;
+        Assert.NotEqual(0, user.UserId);
         string[] synced = { user.NickName, user.CoinNum.ToString(), user.DiamondNum.ToString() };
         Engine.Reset();
         Host.Boot();
-        Assert.Equal(new[] { "arrow", synced[1], synced[2] }, StartScreenLabels());
+        Assert.Equal(new[] { "Tom & Jerry", synced[1], synced[2] }, StartScreenLabels());
         Assert.Equal(synced, StartScreenLabels());
     }
 

@@ -33,7 +33,8 @@ public class UiTests : SceneTest
         Assert.Same(right.path.transform, right.allItem[0].transform.parent);
         Assert.Equal(new[] { "purseLight", "light", "purseLight" }, Sprites(up));
         Assert.Equal(new Vector3(0, 72, 0), up.allItem[2].transform.localPosition);
-        Assert.Equal(0, up.getLineEndLightType());
+        Assert.Equal(1, up.getLineEndLightType());
+        Assert.Equal(1, right.getLineEndLightType());
 
         manager.setLightType(true);
         Assert.Equal(new[] { "蓝灯泡", "light", "蓝灯泡" }, Sprites(up));

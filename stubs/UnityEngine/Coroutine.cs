@@ -30,9 +30,11 @@ namespace UnityEngine
         private int yieldFrame;
         private float resumeTime;
         internal bool done;
+        internal readonly IEnumerator routine;
 
         internal Coroutine(IEnumerator routine)
         {
+            this.routine = routine;
             stack.Push(routine);
         }
 

@@ -138,6 +138,11 @@ namespace UnityEngine
             return c;
         }
 
+        public void StopCoroutine(IEnumerator routine)
+        {
+            coroutines.RemoveAll(c => c.routine == routine);
+        }
+
         /// <summary>Resumes the coroutines whose wait is over; atEndOfFrame picks WaitForEndOfFrame ones.</summary>
         internal void RunCoroutines(bool atEndOfFrame)
         {
