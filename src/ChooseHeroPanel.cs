@@ -168,7 +168,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
                 if (pGetSkinHeroPieceDicItem != null)
                 {
                     jsonObj.encode("pieceId", pGetSkinHeroPieceDicItem.pieceId);
-                    string reqKey = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_Synthesis_Skin, jsonObj, string.Empty, SynthesisDataLogic);
+                    Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_Synthesis_Skin, jsonObj, string.Empty, SynthesisDataLogic);
                 }
             }
         }
@@ -222,18 +222,18 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
                     int curChoosePetId = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId", new object[0])[0].ToString());
                     if (curChoosePetId != 0)
                     {
-                        int petCurPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
-                        int petMaxPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
+                        int petCurPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
+                        int petMaxPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
                         // Each food adds 2 power, so the room left is halved with integer
                         // division: 13 of a max of 20 leaves 7, which takes 3 foods.
-                        int petCanEatNum = (petMaxPowewr - petCurPowewr) / 2;
+                        int petCanEatNum = (petMaxPower - petCurPower) / 2;
                         if (petCanEatNum >= petFoodNum)
                         {
                             petCanEatNum = petFoodNum;
                             // The bar may rise 0.1 per food on top of the stored ratio. With 10 of
                             // 20 power and 3 foods the cap is 0.5 + 0.3 = 0.8, and no ticks are
                             // counted once the bar passes it.
-                            if (pBar.value < (float)petCurPowewr / (float)petMaxPowewr + petCanEatNum * 0.1)
+                            if (pBar.value < (float)petCurPower / (float)petMaxPower + petCanEatNum * 0.1)
                             {
                                 pBar.value = pBar.value + 0.1f;
                                 curPowerNum = curPowerNum + 2;
@@ -273,18 +273,18 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
         // The heads are built a frame later by a coroutine, so they are built here at once.
         StopCoroutine(headBuilder);
         while (headBuilder.MoveNext()) { }
-        HeroHead hh = GetIndexOfSkinId(skinId);
-        hh.BeSelected(hh.gameObject);
-        UIPanel up = headPosition.transform.GetComponent<UIPanel>();
-        Debugger.LogError("hh.gameObject.transform.localPosition.y===*****"+hh.gameObject.transform.localPosition.y);
-        // 220 is the y of the first row (FIRST_HEAD_POS.y), so dd is how far the chosen head sits
-        // below the top row. A head at y -120 gives 340.
-        float dd = Mathf.Abs((int)hh.gameObject.transform.localPosition.y - 220);
-        // The panel moves up by dd and the clip offset moves down by the same amount, which
-        // scrolls the content while the visible area stays put. With dd 340 the panel goes to y
-        // 346 and the offset to -346.
-        up.gameObject.transform.localPosition = new Vector3(0 , 6 + dd , 0);
-        up.clipOffset = new Vector2(0 , -6 - dd);
+        HeroHead head = GetIndexOfSkinId(skinId);
+        head.BeSelected(head.gameObject);
+        UIPanel panel = headPosition.transform.GetComponent<UIPanel>();
+        Debugger.LogError("head.gameObject.transform.localPosition.y===*****"+head.gameObject.transform.localPosition.y);
+        // rowOffset is how far the chosen head sits below the first row. A head at y -120 gives
+        // 340.
+        float rowOffset = Mathf.Abs((int)head.gameObject.transform.localPosition.y - FIRST_HEAD_POS.y);
+        // The panel moves up by rowOffset and the clip offset moves down by the same amount, which
+        // scrolls the content while the visible area stays put. With rowOffset 340 the panel goes
+        // to y 346 and the offset to -346.
+        panel.gameObject.transform.localPosition = new Vector3(0 , 6 + rowOffset , 0);
+        panel.clipOffset = new Vector2(0 , -6 - rowOffset);
 
     }
      void InitHead()
@@ -438,8 +438,8 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
         {
             // Heads fill three columns at x -70, 70 and 210. After the head at x 210, the next one
             // starts a new row at x -70, 170 lower; the fourth head lands at (-70, 50).
-            float dd = FIRST_HEAD_POS.x + 2 * xhDistance;
-            v = lastHasHero.localPosition.x == dd ? lastHasHero.localPosition + new Vector3(-2 * xhDistance, yhDistance, 0) : lastHasHero.localPosition + new Vector3(xhDistance, 0, 0);
+            float lastColumnX = FIRST_HEAD_POS.x + 2 * xhDistance;
+            v = lastHasHero.localPosition.x == lastColumnX ? lastHasHero.localPosition + new Vector3(-2 * xhDistance, yhDistance, 0) : lastHasHero.localPosition + new Vector3(xhDistance, 0, 0);
         }
         go.transform.localPosition = v;
         // The next head is placed relative to this one, so lastHasHero must be reset by ClearHead
@@ -824,7 +824,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
                 GzTK.TKEvent("TKE_NIAN_SHOU_ICON_CLICK");
                 UIManager.showLoading(true);
                 JsonObject jsonObj = new JsonObject();
-                string reqKey = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_Get_Nian_Shou_Data, jsonObj, string.Empty, OpenNianShouPanel);
+                Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_Get_Nian_Shou_Data, jsonObj, string.Empty, OpenNianShouPanel);
             }
         }
         else
@@ -868,7 +868,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
             JsonObject jsonObj = new JsonObject();
             jsonObj.encode("user", Singleton<UserDataManager>.Instance.UserId);//获取活动数据
             BufferManager.popUI = true;
-            string reqKey = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_Get_Activity_data, jsonObj, string.Empty, BufferManager.OpenDoubleDenierLogic);
+            Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_Get_Activity_data, jsonObj, string.Empty, BufferManager.OpenDoubleDenierLogic);
         }
         else
         {
@@ -922,9 +922,8 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
 
     public void SetSpriteSizeByType(int spriteType, UISprite sprite)
     {
-        int[] r = new int[4];
         // r[0] is the width and r[1] the height.
-        r = Singleton<HeroSkinManager>.Instance.GetSpriteWDByHero(spriteType);
+        int[] r = Singleton<HeroSkinManager>.Instance.GetSpriteWDByHero(spriteType);
         sprite.width = r[0];
         sprite.height = r[1];
     }
@@ -1026,9 +1025,9 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
             petGo.gameObject.layer = LayerMask.NameToLayer("UI");
             NGUITools.SetChildLayer(petGo.transform, 5);
             petGo.name = "model";
-            int petSkllID = UnityLuaTools.getIntValueOfLua("PetDataDicSystem" , "GetCurChoosePetSkillId");
+            int petSkillId = UnityLuaTools.getIntValueOfLua("PetDataDicSystem" , "GetCurChoosePetSkillId");
             // The Lua skill id is 10000 above the key LoadSkill takes, so 10005 reads skill 5.
-            SkillData skillData = LoadSkill.GetCurSkillConfig(petSkllID-10000);
+            SkillData skillData = LoadSkill.GetCurSkillConfig(petSkillId-10000);
             Debug.LogError("skillData.icon==" + skillData.icon);
             petSkill.spriteName = skillData.icon;
             petSkill.gameObject.SetActive(true);
@@ -1044,8 +1043,8 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
     public void InitPetPowerUI()
     {
         GameObject petPowerProgressGo = transform.Find("petSetting/petPowerProgressGo").gameObject;
-        GameObject tApGo = transform.Find("petSetting/petPowerProgressGo/tipsBtn").gameObject;
-        UIEventListener.Get(tApGo).onClick = OpenPowerTipsPanel;
+        GameObject tipsBtn = transform.Find("petSetting/petPowerProgressGo/tipsBtn").gameObject;
+        UIEventListener.Get(tipsBtn).onClick = OpenPowerTipsPanel;
         GameObject tipspanel = transform.Find("petSetting/petPowerProgressGo/tipsPanel").gameObject;
         UIEventListener.Get(tipspanel).onClick = ClosePowerTipsPanel;
         GameObject giveFoodBtn = transform.Find("petSetting/petPowerProgressGo/giveFoodBtn").gameObject;
@@ -1086,9 +1085,9 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
             int curChoosePetId = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId", new object[0])[0].ToString());
             if (curChoosePetId != 0)
             {
-                int petCurPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
-                int petMaxPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
-                if (petCurPowewr >= petMaxPowewr)
+                int petCurPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
+                int petMaxPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
+                if (petCurPower >= petMaxPower)
                 {
                     Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("power_full"), new Vector3(0, Screen.height / 10 * 2, 0), false);
                     return;
@@ -1101,7 +1100,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
                 }
                 // allEatNum is cut back only when it exceeds what the pet can eat. It is then also
                 // cut to the food held, so the request never asks for more of either.
-                int petCanEatNum = (petMaxPowewr - petCurPowewr) / 2;
+                int petCanEatNum = (petMaxPower - petCurPower) / 2;
                 if (allEatNum > petCanEatNum)
                 {
                     allEatNum = petCanEatNum;
@@ -1121,7 +1120,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
                 jsonObj.encode("foodId", 700);
                 jsonObj.encode("num", allEatNum);
                 jsonObj.encode("petId", curChoosePetId);
-                string reqKey = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_GivePet_Food, jsonObj, string.Empty, GivePetFoodLogicCallBack);
+                Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_GivePet_Food, jsonObj, string.Empty, GivePetFoodLogicCallBack);
             }
         }
     }
@@ -1132,21 +1131,21 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
         int curChoosePetId = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId", new object[0])[0].ToString());
         if (curChoosePetId != 0)
         {
-            int petCurPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
-            int petMaxPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
+            int petCurPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
+            int petMaxPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
             UISprite progressSpr = pBar.gameObject.transform.Find("Sprite").GetComponent<UISprite>();
             // Example: 14 of 20 power sets the bar to 0.7.
-            pBar.value = (float)petCurPowewr / (float)petMaxPowewr;
+            pBar.value = (float)petCurPower / (float)petMaxPower;
             UILabel foodLabel = transform.Find("petSetting/petPowerProgressGo/giveFoodBtn/Label").GetComponent<UILabel>();
             foodLabel.text = Singleton<LanguageManager>.Instance.getLanguageByTID("food_num") + Singleton<PropVarDataManger>.Instance.GetPropVarCountOfPropId(700);
-            UILabel laeLabel = transform.Find("petSetting/petPowerProgressGo/petPowerBg/progressLb").GetComponent<UILabel>();
-            laeLabel.text = petCurPowewr + "/" + petMaxPowewr;
+            UILabel progressLb = transform.Find("petSetting/petPowerProgressGo/petPowerBg/progressLb").GetComponent<UILabel>();
+            progressLb.text = petCurPower + "/" + petMaxPower;
             // These are the baselines the hold-to-feed animation in Update counts up from.
-            curPowerNum = petCurPowewr;
-            curPetMaxPower = petMaxPowewr;
+            curPowerNum = petCurPower;
+            curPetMaxPower = petMaxPower;
             // Power of 6 or less gives the fill sprite the red tint; anything higher gives it
             // green.
-            if (petCurPowewr <= 6)
+            if (petCurPower <= 6)
             {
                 progressSpr.color = new Color(255, 0, 0);
             }
@@ -1165,11 +1164,11 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
         int curChoosePetId = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetCurChoosePetId", new object[0])[0].ToString());
         if (curChoosePetId != 0)
         {
-            int petCurPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
-            int petMaxPowewr = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
+            int petCurPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[0].ToString());
+            int petMaxPower = int.Parse(LuaFramework.Util.CallMethod("PetDataDicSystem", "GetPetPowerData", new object[] { curChoosePetId })[1].ToString());
             // Full power or no food shows a tip and sends nothing; otherwise exactly one food is
             // sent.
-            if (petCurPowewr >= petMaxPowewr)
+            if (petCurPower >= petMaxPower)
             {
                 Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("power_full"), new Vector3(0, Screen.height / 10 * 2, 0), false);
                 return;
@@ -1185,23 +1184,23 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
             jsonObj.encode("foodId", 700);
             jsonObj.encode("num", 1);
             jsonObj.encode("petId", curChoosePetId);
-            string reqKey = Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_GivePet_Food, jsonObj, string.Empty, GivePetFoodLogicCallBack);
+            Singleton<NetManager>.Instance.call(NetConfig.HttpTaskType.HttpTaskType_GivePet_Food, jsonObj, string.Empty, GivePetFoodLogicCallBack);
         }
     }
 
     public void GivePetFoodLogicCallBack(NetData _netData)
     {
         UIManager.showLoading(false);
-        GivePetFoodContent pGetDailySigninRewardRecvContent = JsonMapper.ToObject<GivePetFoodContent>(_netData._data);
-        if (pGetDailySigninRewardRecvContent.code == 0)
+        GivePetFoodContent pGivePetFoodContent = JsonMapper.ToObject<GivePetFoodContent>(_netData._data);
+        if (pGivePetFoodContent.code == 0)
         {
              Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("give_food_success"), new Vector3(0, Screen.height / 10 * 2, 0), false);
-             string changeValue = pGetDailySigninRewardRecvContent.data.changeValue;
-             string finalValue = pGetDailySigninRewardRecvContent.data.finalValue;
+             string changeValue = pGivePetFoodContent.data.changeValue;
+             string finalValue = pGivePetFoodContent.data.finalValue;
              Singleton<PropVarDataManger>.Instance.HandleReceiveReward(changeValue, finalValue);
              // The new power must reach the Lua pet data before RefreshPetPower, which reads it
              // back from there.
-             LuaFramework.Util.CallMethod("PetDataDicSystem", "SetCurPetPower", new object[] { pGetDailySigninRewardRecvContent.data.petList.petId, pGetDailySigninRewardRecvContent.data.petList.petPower });
+             LuaFramework.Util.CallMethod("PetDataDicSystem", "SetCurPetPower", new object[] { pGivePetFoodContent.data.petList.petId, pGivePetFoodContent.data.petList.petPower });
 			 GzTK.TKEvent("PET_FOOD_SUCESS_NUM");
         }
         RefreshPetPower();

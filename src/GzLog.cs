@@ -140,12 +140,9 @@ public class GzLog
     /// These are instance methods, unlike the switches, so calling them needs a GzLog object. This
     /// one sends a single purchase record with the fixed numbers 1 and 100.
     /// </summary>
-    public void aa()
+    public void testBuyGA()
     {
-        string a = string.Empty;
-        int p1 = 1;
-        int p2 = 100;
-        Umeng.GA.Buy(a, p1, p2);
+        Umeng.GA.Buy(string.Empty, 1, 100);
     }
 
     public void testBuyUMen()

@@ -339,16 +339,14 @@ public class HeroSkinManager : Singleton<HeroSkinManager>
     /// </summary>
     public static int GetHeroSta(int n)
     {
-        int n1 = (int)n % 10;
-        return n1 ;
+        return n % 10;
     }
     /// <summary>
     /// Tens digit of n, e.g. 1234 gives 3; negative n gives a non-positive digit.
     /// </summary>
     public static int GetHeroOrigin(int n)
     {
-        int n1 = (int)n/10 % 10;
-        return n1;
+        return n/10 % 10;
     }
 
     /// <summary>

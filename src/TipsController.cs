@@ -37,7 +37,7 @@ public class TipsController : MonoBehaviour {
             }
             // Background grows with the rendered text, e.g. a 300 wide label gives a 520 wide
             // sprite.
-            sprite.width = (int)label.width + addwidth;
+            sprite.width = label.width + addwidth;
         }
     }
 
@@ -102,7 +102,7 @@ public class TipsController : MonoBehaviour {
                 label.text = "[1abcf1]" + Singleton<LanguageManager>.Instance.getLanguageByTID("skill_content_title_" + contentId) + "[-]:" + firstStr;
             }
             label1.text = lastStr;
-            sprite.width = (int)label.width + addwidth;
+            sprite.width = label.width + addwidth;
             // Fixed height fits the two-line layout.
             sprite.height = 59;
         }
@@ -128,7 +128,7 @@ public class TipsController : MonoBehaviour {
             {
                 label.text = "[1abcf1]" + Singleton<LanguageManager>.Instance.getLanguageByTID("skill_content_title_" + contentId) + "[-]:" + content;
             }
-            sprite.width = (int)label.width + addwidth;
+            sprite.width = label.width + addwidth;
         }
     }
 

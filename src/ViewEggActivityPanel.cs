@@ -1687,7 +1687,7 @@ public class ViewEggActivityPanel : MonoBehaviour
                 bool isNotRecruit = GzAdManager.showVideo();
                 if (!isNotRecruit)
                 {
-                    Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("ads_is_not_ready"), new Vector3(0f, (float)GameConfigs.height / 10f * 2f, 0f), false);
+                    Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("ads_is_not_ready"), new Vector3(0f, GameConfigs.height / 10f * 2f, 0f), false);
                     // The error is reported only when setIsFail returns true. Start clears this
                     // state with clearFail.
                     if (adEvent.setIsFail(GetType().ToString()))
