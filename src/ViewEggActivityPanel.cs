@@ -264,7 +264,7 @@ public class ViewEggActivityPanel : MonoBehaviour
                     for (int k = 0; k < allBtnItems.Count; k++)
                     {
 
-                        if (this.allBtnItems[i].eggType == 2)
+                        if (this.allBtnItems[i].eggType == EGG_TYPE_PET)
                         {
                             if (this.allBtnItems[i].boxID == 1 && i == 1)
                             {
@@ -399,7 +399,7 @@ public class ViewEggActivityPanel : MonoBehaviour
     /// </summary>
     public void RefreshAdsAndCoinEggReddot()
     {
-        if (eggNumType == 1 || curEggType == 2)
+        if (eggNumType == 1 || curEggType == EGG_TYPE_PET)
         {   //周末扭蛋 青铜扭蛋 黄金扭蛋 (根据ADS和COIN剩余次数判断)
             adsReddot.SetActive(Singleton<BoxEggActivityVarSystem>.Instance.HasAdvAndCoinNums(curEggType, eggNumType));
         }
@@ -474,21 +474,19 @@ public class ViewEggActivityPanel : MonoBehaviour
     public void OpenCoinPanelLogic(GameObject obj)
     {
         GzTK.TKEvent(GzTK.TKE_1220_NIU_TO_COIN);
-        var curType = UIType.UI_ActivityEggPanel;
         UIManager.PopUI();
         UIClass uiClass = UIManager.CreateUI(UIType.UI_GlodCoinStore);
-        StorePanelManager obj2 = uiClass.obj.GetComponent<StorePanelManager>();
-        obj2.SetFromType(curType);
+        StorePanelManager storePanel = uiClass.obj.GetComponent<StorePanelManager>();
+        storePanel.SetFromType(UIType.UI_ActivityEggPanel);
     }
 
     public void OpenDiamondPanelLoigc(GameObject obj)
     {
         GzTK.TKEvent(GzTK.TKE_1220_NIU_BUY_DIAMOND);
-        var curType = UIType.UI_ActivityEggPanel;
         UIManager.PopUI();
         UIClass uiClass = UIManager.CreateUI(UIType.UI_DiamondStore);
-        StorePanelManager obj2 = uiClass.obj.GetComponent<StorePanelManager>();
-        obj2.SetFromType(curType);
+        StorePanelManager storePanel = uiClass.obj.GetComponent<StorePanelManager>();
+        storePanel.SetFromType(UIType.UI_ActivityEggPanel);
     }
 
     /// <summary>
@@ -513,7 +511,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         }
         jsonObj.encode("shopId", shopId);
         jsonObj.encode("num", needToBuyEggNums);
-        string strTask = Singleton<NetManager>.Instance.call(
+        Singleton<NetManager>.Instance.call(
             NetConfig.HttpTaskType.HttpTaskType_Buy_Shop, jsonObj, string.Empty, BuyShopLogic);
     }
 
@@ -690,7 +688,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             JsonObject jsonObj = new JsonObject();
             jsonObj.encode("user", Singleton<UserDataManager>.Instance.UserId);
             BufferManager.popUI = true;
-            string strTask = Singleton<NetManager>.Instance.call(
+            Singleton<NetManager>.Instance.call(
                 NetConfig.HttpTaskType.HttpTaskType_Get_Activity_data, jsonObj, string.Empty, BufferManager.ClickWeekendActivityLogic);
         }
         else
@@ -743,35 +741,35 @@ public class ViewEggActivityPanel : MonoBehaviour
         {
             GameObject btnGo = null;
             ViewEggActivityBtnItem btnItem = null;
-            if (itemsList[i].boxId == 2 && itemsList[i].eggType == 1)
+            if (itemsList[i].boxId == 2 && itemsList[i].eggType == EGG_TYPE_DEFAULT)
             {
                 btnGo = NGUITools.AddChild(this.viewScrollView, this.limitViewEggBtnItemGo);
                 btnItem = btnGo.GetComponent<ViewEggActivityBtnItem>();
                 btnItem.panelType = PINK_PANEL;
             }
-            else if (itemsList[i].boxId == 1 && itemsList[i].eggType == 1)
+            else if (itemsList[i].boxId == 1 && itemsList[i].eggType == EGG_TYPE_DEFAULT)
             {
                 btnGo = NGUITools.AddChild(this.viewScrollView, this.longViewEggBtnItemGo);
                 btnItem = btnGo.GetComponent<ViewEggActivityBtnItem>();
                 btnItem.panelType = BLUE_PANEL;
             }
-            else if (itemsList[i].boxId == 3 && itemsList[i].eggType == 1)
+            else if (itemsList[i].boxId == 3 && itemsList[i].eggType == EGG_TYPE_DEFAULT)
             {
                 btnGo = NGUITools.AddChild(this.viewScrollView, this.newYearBtnItenGo);
                 btnItem = btnGo.GetComponent<ViewEggActivityBtnItem>();
                 btnItem.panelType = NEW_YEAR_PANEL;
             }
-            else if (itemsList[i].boxId == 4 && itemsList[i].eggType == 1)
+            else if (itemsList[i].boxId == 4 && itemsList[i].eggType == EGG_TYPE_DEFAULT)
             {
                 btnGo = NGUITools.AddChild(this.viewScrollView, this.limitViewEggBtnItemGo);
                 btnItem = btnGo.GetComponent<ViewEggActivityBtnItem>();
                 btnItem.panelType = PINK_PANEL;
             }
-            else if (itemsList[i].eggType == 2)
+            else if (itemsList[i].eggType == EGG_TYPE_PET)
             {
                 btnGo = NGUITools.AddChild(this.viewScrollView, this.longViewEggBtnItemGo);
                 btnItem = btnGo.GetComponent<ViewEggActivityBtnItem>();
-                btnItem.setEggType(2);
+                btnItem.setEggType(EGG_TYPE_PET);
                 btnItem.panelType = BLUE_PANEL;
             }
             else
@@ -1235,15 +1233,13 @@ public class ViewEggActivityPanel : MonoBehaviour
         UIManager.showCollider();
         if (curEggType == EGG_TYPE_DEFAULT)
         {
-            NetConfig.HttpTaskType httpType = NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg;
-            string strTask = Singleton<NetManager>.Instance.call(
-                httpType, jsonObj, string.Empty, OneUseEggProtocolLoigcOfDefault);
+            Singleton<NetManager>.Instance.call(
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfDefault);
         }
         else
         {
-            NetConfig.HttpTaskType httpType = NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg;
-            string strTask = Singleton<NetManager>.Instance.call(
-                httpType, jsonObj, string.Empty, OneUseEggProtocolLoigcOfPet);
+            Singleton<NetManager>.Instance.call(
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfPet);
         }
         lastUseEggType = 1;
     }
@@ -1544,21 +1540,20 @@ public class ViewEggActivityPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// The second parameter receives the reward count, despite its name. A count of 1 fills slot
-    /// oneGo/0 and a count of 10 fills tenGo/0..9. Any other count fills no slot and schedules no
-    /// close handler. The 3 s and 12 s delays keep the panel from closing while the reveal is still
-    /// playing.
+    /// A reward count of 1 fills slot oneGo/0 and a count of 10 fills tenGo/0..9. Any other count
+    /// fills no slot and schedules no close handler. The 3 s and 12 s delays keep the panel from
+    /// closing while the reveal is still playing.
     /// </summary>
-    public void RefreshRewardPanel(List<PropVarDataItem> allPropItems, int eggType, List<PropVarDataItem> echangeItems)
+    public void RefreshRewardPanel(List<PropVarDataItem> allPropItems, int rewardCount, List<PropVarDataItem> echangeItems)
     {
-        if (eggType == 1)
+        if (rewardCount == 1)
         {
             ViewMakeEggItem item = this.rewardPanel.gameObject.transform.Find("oneGo/0").GetComponent<ViewMakeEggItem>();
             item.index = 0;
             item.SetCurProp(allPropItems[0], echangeItems[0], 0);
             Invoke("AddCloseRewardBtnEventLogic", 3);
         }
-        else if (eggType == 10)
+        else if (rewardCount == 10)
         {
             for (int i = 0; i < allPropItems.Count; i++)
             {
@@ -1656,13 +1651,11 @@ public class ViewEggActivityPanel : MonoBehaviour
     /// <param name="btn">Button.</param>
     public int AdsEggLogic(GameObject btn, bool showTips = true)
     {
-        int result = -1;
         if (!DeviceHelper.isNetworkReady())
         {
             Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("no_network_connection")
               , new Vector3(0, GameConfigs.height / 10f * 2, 0), false);
-            result = 4;
-            return result;
+            return 4;
         }
 
         if (Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(eggNumType, curEggType).advNum > 0
@@ -1676,8 +1669,7 @@ public class ViewEggActivityPanel : MonoBehaviour
                     Debugger.LogError("有免广告特权 直接扭蛋");
                 }
                 Singleton<AdsManager>.Instance.showLoginVideoComplete();
-                result = 0;
-                return result;
+                return 0;
             }
             // Non-GP channels with the Yomob path show the video through GzAdManager. All others
             // go through AdsManager.
@@ -1694,13 +1686,11 @@ public class ViewEggActivityPanel : MonoBehaviour
                     {
                         GzTK.TKEventOfADError("Z2", "EGG_YOMOB");
                     }
-                    result = 2;
-                    return result;
+                    return 2;
                 }
 
                 lookAdsFrom = LOOK_ADS_FROMEGG;
-                result = 0;
-                return result;
+                return 0;
             }
             adEvent.setClickAdVideo(GetType().ToString());
             ReturnData rebackData = Singleton<AdsManager>.Instance.loginVideoIsCanShowOfRD();
@@ -1708,8 +1698,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             {
                 Singleton<AdsManager>.Instance.showLoginVideo();
                 lookAdsFrom = LOOK_ADS_FROMEGG;
-                result = 0;
-                return result;
+                return 0;
             }
             else
             {
@@ -1719,8 +1708,7 @@ public class ViewEggActivityPanel : MonoBehaviour
                 {
                     GzTK.TKEventOfADError(rebackData.getAdErrorCode(), "EGG");
                 }
-                result = 2;
-                return result;
+                return 2;
             }
         }
         else if (Singleton<BoxEggActivityVarSystem>.Instance.GetBoxEggActivityVarItemOfBoxId(eggNumType, curEggType).coinNum > 0)
@@ -1731,8 +1719,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             {
                 lastUseEggType = 3;
                 this.OpenBuyEggCoinPanel(1, false);
-                result = 3;
-                return result;
+                return 3;
             }
             btn.AddComponent<TweenRotation>();
             btn.GetComponent<TweenRotation>().from = new Vector3(0, 0, 0);
@@ -1742,8 +1729,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             btn.GetComponent<TweenRotation>().onFinished.Add(new EventDelegate(this, "Coin214Logic"));
 
             GzLightManager.instance.runEffectAddSpeed();
-            result = 1;
-            return result;
+            return 1;
         }
         else
         {
@@ -1754,8 +1740,7 @@ public class ViewEggActivityPanel : MonoBehaviour
                 Singleton<TipsManager>.Instance.showTipOnce(Singleton<LanguageManager>.Instance.getLanguageByTID("timeNum_is_over")
                          , new Vector3(0, GameConfigs.height / 10f * 2, 0), false);
             }
-            result = -1;
-            return result;
+            return -1;
         }
     }
 
@@ -1800,15 +1785,13 @@ public class ViewEggActivityPanel : MonoBehaviour
         UIManager.showCollider();
         if (curEggType == EGG_TYPE_DEFAULT)
         {
-            NetConfig.HttpTaskType httpType = NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg;
-            string strTask = Singleton<NetManager>.Instance.call(
-                httpType, jsonObj, string.Empty, OneUseEggProtocolLoigcOfDefault);
+            Singleton<NetManager>.Instance.call(
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfDefault);
         }
         else
         {
-            NetConfig.HttpTaskType httpType = NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg;
-            string strTask = Singleton<NetManager>.Instance.call(
-                httpType, jsonObj, string.Empty, OneUseEggProtocolLoigcOfPet);
+            Singleton<NetManager>.Instance.call(
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfPet);
         }
         // Recorded after the request is sent, so "one more" in OneEggClcikLogicNew repeats the
         // same kind of draw.
@@ -1822,11 +1805,8 @@ public class ViewEggActivityPanel : MonoBehaviour
 
     public void RefreshCoinAndDiamondNum()
     {
-        int dbCoinNum = Singleton<UserDataManager>.Instance.CoinNum;
-        int dbDiamondNum = Singleton<UserDataManager>.Instance.DiamondNum;
-
-        diamoindLb.text = dbDiamondNum.ToString();
-        coinLb.text = dbCoinNum.ToString();
+        diamoindLb.text = Singleton<UserDataManager>.Instance.DiamondNum.ToString();
+        coinLb.text = Singleton<UserDataManager>.Instance.CoinNum.ToString();
 
     }
 
@@ -1856,7 +1836,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         jsonObj.encode("deviceId", DeviceHelper.getDeviceId());
         jsonObj.encode("oldHardid", SystemInfo.deviceUniqueIdentifier);
         jsonObj.encode("idType", 0);
-        string strTask = Singleton<NetManager>.Instance.call(
+        Singleton<NetManager>.Instance.call(
             NetConfig.HttpTaskType.HttpTaskType_GetVedioCountDown, jsonObj, string.Empty, OnResponseVedioState);
     }
 
@@ -1952,7 +1932,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         jsonObj.encode("type", 1);
         jsonObj.encode("num", diamondNum);
         jsonObj.encode("business", string.Empty);
-        string strTask = Singleton<NetManager>.Instance.call(
+        Singleton<NetManager>.Instance.call(
             NetConfig.HttpTaskType.HttpTaskType_OperateDiamond, jsonObj, string.Empty, OnOperateDiamondResponse);
     }
 
