@@ -55,8 +55,7 @@ public class AdsUtils {
 
         // Analytics events are on for this public entry point. Recursive fallback calls pass false
         // so that a single query logs one event.
-        var ret = adCanShowOfRD(sceneType, channel,true);
-        return ret.isSuccess();
+        return adCanShowOfRD(sceneType, channel,true).isSuccess();
     }
 
     /// <summary>
@@ -465,9 +464,7 @@ public class AdsUtils {
     public static bool showAd(AdsManager.AD_SENCE sceneType, AdsManager.ADChannel channel, bool isClick = false)
     {
         // Analytics events are on for this public entry point. Fallback calls inside pass false.
-        var ret =  showAdOfRD(sceneType, channel, isClick,true);
-
-        return ret.isSuccess();
+        return showAdOfRD(sceneType, channel, isClick,true).isSuccess();
     }
 
 

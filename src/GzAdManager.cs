@@ -157,7 +157,7 @@ public class GzAdManager
     public static bool haveAd()
     {
         // Tuia channels count only while SHOW_TUIA_AD is set; cdnShowTuia is not consulted here.
-        return IsSupportInnerAd() || IsSupportVedioAd() || ((showTuiaDobberAd() && SHOW_TUIA_AD));
+        return IsSupportInnerAd() || IsSupportVedioAd() || (showTuiaDobberAd() && SHOW_TUIA_AD);
     }
 
     public static bool IsChannelHaveAd()

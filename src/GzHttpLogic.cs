@@ -108,27 +108,21 @@ public class GzHttpLogic
     /// </summary>
     public static string getPath(JsonObject param, int type)
     {
-        string str = string.Empty;
         StringBuilder sbUrl = new StringBuilder(NetConfig.HttpUrl)
                             .Append("/arrow/operation?content=");
         sbUrl.Append(Uri.EscapeDataString(param.getJsonString()));
         sbUrl.Append(getHttpTailOfInt(type));
-
-        str = sbUrl.ToString();
-        return str;
+        return sbUrl.ToString();
     }
 
     private static string getHttpTailOfInt(int type)
     {
-        string tail = string.Empty;
-        tail = string.Format("&key={0}&protocolVer={1}&user={2}&checkout={3}&releaseVer={4}",
+        return string.Format("&key={0}&protocolVer={1}&user={2}&checkout={3}&releaseVer={4}",
             type,
             NetConfig.httpProtocolVer,
             UserDataManager.Instance.UserId,
             NetConfig.checkout,
             NetConfig.releaseVer);
-
-        return tail;
     }
 
 

@@ -137,9 +137,7 @@ public class GzNetData
     /// <summary>解析包通过第一次校验</summary>
     public void putAllReceiveSystemFirstLogic()
     {
-        GzNetDataItem item = new GzNetDataItem();
-        
-        allReceiveSystemFirstLogic.Add(item);
+        allReceiveSystemFirstLogic.Add(new GzNetDataItem());
     }
 
     /// <summary>解析包通过第二次校验</summary>

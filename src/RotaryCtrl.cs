@@ -102,7 +102,7 @@ public class RotaryCtrl : MonoBehaviour
         goRotary.GetComponent<TweenRotation>().duration = 2;
         goRotary.GetComponent<TweenRotation>().ResetToBeginning();
         goRotary.GetComponent<TweenRotation>().PlayForward();
-        goRotary.GetComponent<TweenRotation>().onFinished.Add(new EventDelegate(this, "KeepOnRotateNew222"));
+        goRotary.GetComponent<TweenRotation>().onFinished.Add(new EventDelegate(this, "OnStopRotationOver"));
     }
 
     /// <summary>
@@ -140,13 +140,13 @@ public class RotaryCtrl : MonoBehaviour
         Util.CallMethod("RotaryPanel", "SlowDownLogic");
     }
 
-    private void KeepOnRotateNew222()
+    private void OnStopRotationOver()
     {
         print("KeepOnRotateNew==============88888==");
         LightShine(goYellowDot);
         LightShine(goGreenDot);
         goConfirmEffect.SetActive(true);
-        goRotary.GetComponent<TweenRotation>().RemoveOnFinished(new EventDelegate(this, "KeepOnRotateNew222"));
+        goRotary.GetComponent<TweenRotation>().RemoveOnFinished(new EventDelegate(this, "OnStopRotationOver"));
         RemoveTween();
         Util.CallMethod("RotaryPanel", "ShowCurEffect", true);
     }

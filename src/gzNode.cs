@@ -15,9 +15,8 @@ public class gzNode : MonoBehaviour
 {
     public const bool testAD = true;
     /// <summary>
-    /// Each constant's value equals the category's position in funTypeName and the case literal in
-    /// refreshAllBtn and funLogic. Adding or reordering a category means changing all four
-    /// together.
+    /// Each constant's value equals the category's position in funTypeName, and refreshAllBtn and
+    /// funLogic switch on it. Adding or reordering a category means changing all four together.
     /// </summary>
     public const int FTI_NULL = 0;
     public const int FTI_PROTOCOL = 1;
@@ -30,18 +29,18 @@ public class gzNode : MonoBehaviour
     public const int FTI_TEST_HTTP = 8;
     public const int FTI_TEST_5V5 = 9;
     public const int FTI_BATTLE_LOGIC = 10;
-    public const int FIT_PROTOCOL_63 = 11;
-    public const int FIT_CLEAR_CONFIG_BUFFER = 12;
-    public const int FIT_TOUTIAO_RATIO = 13;
-    public const int FIT_STREAMING_TEST = 14;
-    public const int FIT_LUA = 15;
-    public const int FIT_TEST_CHINA_USER = 16;
-    public const int FIT_TEST_AD = 17;
-    public const int FIT_PET = 18;
-    public const int FIT_INSERT_AD = 19;
-    public const int FIT_AD_LISTENER = 20;
-    public const int FIT_AD_JINSHAN = 21;
-    public const int FIT_AD_GP_TOUTIAO = 22;
+    public const int FTI_PROTOCOL_63 = 11;
+    public const int FTI_CLEAR_CONFIG_BUFFER = 12;
+    public const int FTI_TOUTIAO_RATIO = 13;
+    public const int FTI_STREAMING_TEST = 14;
+    public const int FTI_LUA = 15;
+    public const int FTI_TEST_CHINA_USER = 16;
+    public const int FTI_TEST_AD = 17;
+    public const int FTI_PET = 18;
+    public const int FTI_INSERT_AD = 19;
+    public const int FTI_AD_LISTENER = 20;
+    public const int FTI_AD_JINSHAN = 21;
+    public const int FTI_AD_GP_TOUTIAO = 22;
 
     public bool isShow;
     public GameObject testButton;
@@ -143,7 +142,7 @@ public class gzNode : MonoBehaviour
                 // Index 0 means no category. refreshFunButtonLogic then hides the button group and
                 // the menu.
                 showFun = false;
-                functionTypeIndex = 0;
+                functionTypeIndex = FTI_NULL;
                 refreshFunButtonLogic();
                 break;
             case 9:
@@ -236,70 +235,70 @@ public class gzNode : MonoBehaviour
         fun6.SetActive(false);
         switch(functionTypeIndex)
         {
-            case 1:
+            case FTI_PROTOCOL:
                 initButtonClickOfProtocol();
                 break;
-            case 2:
+            case FTI_USER_ID:
                 initButtonClickOfNewUser();
                 break;
-            case 3:
+            case FTI_TEST_JIGUANGQIANG:
                 initButtonClickOfTestSkill();
                 break;
-            case 4:
+            case FTI_TALKINGDATA_TEST:
                 initButtonClickOfTalkingData();
                 break;
-            case 5:
+            case FTI_AD_TEST:
                 initButtonClickOfAD();
                 break;
-            case 6:
+            case FTI_AD_MESSAGE:
                 initButtonClickOfADMessage();
                 break;
-            case 7:
+            case FTI_TEST_INFOC:
                 initButtonClickOfInfoc();
                 break;
-            case 8:
+            case FTI_TEST_HTTP:
                 initButtonClickOfHttp();
                 break;
-            case 9:
+            case FTI_TEST_5V5:
                 initButtonClickOf5V5();
                 break;
-            case 10:
+            case FTI_BATTLE_LOGIC:
                 initBattleNetLogic();
                 break;
-            case 11:
+            case FTI_PROTOCOL_63:
                 initButtonClickOfProtocol63();
                 break;
-            case 12:
+            case FTI_CLEAR_CONFIG_BUFFER:
                 initButtonClearConfigBuffer();
                 break;
-            case 13:
+            case FTI_TOUTIAO_RATIO:
                 initButtonToutiaoRatio();
                 break;
-            case 14:
+            case FTI_STREAMING_TEST:
                 initButtonStreamingTest();
                 break;
-            case 15:
+            case FTI_LUA:
                 initLuaLogic();
                 break;
-            case 16:
+            case FTI_TEST_CHINA_USER:
                 initTestChinaUser();
                 break;
-            case 17:
+            case FTI_TEST_AD:
                 initTestAD();
                 break;
-            case 18:
+            case FTI_PET:
                 initPet();
                 break;
-            case 19:
+            case FTI_INSERT_AD:
                 initInsertAD();
                 break;
-            case 20:
+            case FTI_AD_LISTENER:
                 initADListener();
                 break;
-            case 21:
+            case FTI_AD_JINSHAN:
                 initADJinshan();
                 break;
-            case 22:
+            case FTI_AD_GP_TOUTIAO:
                 initADGP_Toutiao();
                 break;
         }
@@ -562,9 +561,9 @@ public class gzNode : MonoBehaviour
     {
         // The message label is shown only for the protocol category, the one whose text
         // loopUpdateLogic refreshes.
-        lblBg.SetActive(functionTypeIndex == 1);
-        groupOb.SetActive(functionTypeIndex != 0);
-        funPagePanel.SetActive(functionTypeIndex != 0);
+        lblBg.SetActive(functionTypeIndex == FTI_PROTOCOL);
+        groupOb.SetActive(functionTypeIndex != FTI_NULL);
+        funPagePanel.SetActive(functionTypeIndex != FTI_NULL);
         refreshPageInfo();
         refreshAllBtn();
         Debug.LogError("逻辑完成");
@@ -735,71 +734,71 @@ public class gzNode : MonoBehaviour
     {
         switch(functionTypeIndex)
         {
-            case 1:
+            case FTI_PROTOCOL:
                 funLogicOfProtocol(funIndex);
                 break;
-            case 2:
+            case FTI_USER_ID:
 
                 funLogicOfUserID(funIndex);
                 break;
-            case 3:
+            case FTI_TEST_JIGUANGQIANG:
                 funLogicOfJiGuangQiang(funIndex);
                 break;
-            case 4:
+            case FTI_TALKINGDATA_TEST:
                 funLogicOfTalkingData(funIndex);
                 break;
-            case 5:
+            case FTI_AD_TEST:
                 funLogicOfADTest(funIndex);
                 break;
-            case 6:
+            case FTI_AD_MESSAGE:
                 funLogicOfADMessage(funIndex);
                 break;
-            case 7:
+            case FTI_TEST_INFOC:
                 funLogicOfInfoc(funIndex);
                 break;
-            case 8:
+            case FTI_TEST_HTTP:
                 funLogicOfHttp(funIndex);
                 break;
-            case 9:
+            case FTI_TEST_5V5:
                 funLogicOf5V5(funIndex);
                 break;
-            case 10:
+            case FTI_BATTLE_LOGIC:
                 funLogicOfBattleLogic(funIndex);
                 break;
-            case 11:
+            case FTI_PROTOCOL_63:
                 funLogicOfProtocol63(funIndex);
                 break;
-            case 12:
+            case FTI_CLEAR_CONFIG_BUFFER:
                 funLogicOfClearConfigBuffer(funIndex);
                 break;
-            case 13:
+            case FTI_TOUTIAO_RATIO:
                 funLogicOfToutiaoRatioLogic(funIndex);
                 break;
-            case 14:
+            case FTI_STREAMING_TEST:
                 funLogicOfStreamingTestLogic(funIndex);
                 break;
-            case 15:
+            case FTI_LUA:
                 funLogicOfLuaLogic(funIndex);
                 break;
-            case 16:
+            case FTI_TEST_CHINA_USER:
                 funcLogicTestChinaUser(funIndex);
                 break;
-            case 17:
+            case FTI_TEST_AD:
                 funLogicTestAD(funIndex);
                 break;
-            case 18:
+            case FTI_PET:
                 funLogicOfPet(funIndex);
                 break;
-            case 19:
+            case FTI_INSERT_AD:
                 funLogicOfInsertAD(funIndex);
                 break;
-            case 20:
+            case FTI_AD_LISTENER:
                 funLogicOfADListener(funIndex);
                 break;
-            case 21:
+            case FTI_AD_JINSHAN:
                 funLogicOfADJinShan(funIndex);
                 break;
-            case 22:
+            case FTI_AD_GP_TOUTIAO:
                 funLogicOfADGP_ToutiaoLogic(funIndex);
                 break;
         }
@@ -825,7 +824,7 @@ public class gzNode : MonoBehaviour
                 break;
             case 3:
                 Debug.LogError("头条奖励播放");
-                Singleton<AndroidNativeUtils>.Instance.VedioAdShowToutiaoOfGp(FIT_PROTOCOL_63);
+                Singleton<AndroidNativeUtils>.Instance.VedioAdShowToutiaoOfGp(FTI_PROTOCOL_63);
                 break;
             case 4:
                 GzDebug.TEST_FROCE_GP_TOUTIAO = !GzDebug.TEST_FROCE_GP_TOUTIAO;
@@ -1161,7 +1160,7 @@ public class gzNode : MonoBehaviour
             case 1:
                 ReturnData rData = Singleton<AdsManager>.Instance.loginVideoIsCanShowOfRD();
                 Debug.LogError("广告是否可播" +  rData.isSuccess() + ":" + rData.getAdErrorCode());
-                if ((rData).isSuccess())
+                if (rData.isSuccess())
                 {
                     Debug.LogError("可以播放主屏广告");
                     bool isPlayScreen = Singleton<AdsManager>.Instance.showLoginVideo(true);
@@ -1284,9 +1283,7 @@ public class gzNode : MonoBehaviour
     {
         UnityWebRequest urlLogic = new UnityWebRequest();
 
-        string url1 = "http://resource-host.example/downloadFile/arrow/arrow_1.0.txt";
-
-        urlLogic.url = url1;
+        urlLogic.url = "http://resource-host.example/downloadFile/arrow/arrow_1.0.txt";
     }
 
     public void jsonLogic()
