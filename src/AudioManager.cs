@@ -30,7 +30,7 @@ public class AudioManager : Singleton<AudioManager>
 
                 // Sources that are not player type 0, or have no PlayerEvent, play at half volume.
                 // With the default that gives 0.25.
-                if (PlayerEvent.GetPlayerEventOfTransform(player, "AudioManager.playSound 17", true) == null || (int)(PlayerEvent.GetPlayerEventOfTransform(player, "AudioManager.playSound 17 _2", false).playerType) != 0)
+                if (PlayerEvent.GetPlayerEventOfTransform(player, "AudioManager.playSound 17", true) == null || PlayerEvent.GetPlayerEventOfTransform(player, "AudioManager.playSound 17 _2", false).playerType != EPlayerType.Type_Player)
                 {
                     volume *= 0.5f;
                 }

@@ -616,7 +616,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
         StartUIShow();
         Singleton<UserDataManager>.Instance.StartForceLogic("FOUI_HERO_CHOICE_FIRST_BACK", 2);
         EventDispatcher.instance.InvokeEvent(EventNameList.eEventActivityEggBtnRefresh, null);//发送刷新保险箱红点的状态通知
-        Singleton<UserDataManager>.Instance.TrySyncNewEamil();
+        Singleton<UserDataManager>.Instance.TrySyncNewEmail();
     }
 
     void StartUIShow()

@@ -47,8 +47,7 @@ public class GzLightLine : MonoBehaviour
         }
         else
         {
-            // The % 2 here is fixed and does not use MAX_LIGHT_TYPE.
-            return (line_start_light_type + 1) % 2;
+            return (line_start_light_type + 1) % GzLightManager.MAX_LIGHT_TYPE;
         }
     }
 
@@ -96,18 +95,14 @@ public class GzLightLine : MonoBehaviour
     /// <summary>初始化管子里的所有灯泡</summary>
     public void initGO()
     {
-        GameObject go = null;
-        Vector3 vect3;
-        GzLightItem goS;
-        vect3 = new Vector3();
         Debug.Log("要生成" + len + "个");
         // Every bulb is cloned from the yellow prefab. Its colour comes only from showType with
         // start type + i, which makes neighbours alternate.
         for (int i = 0; i < len; i++)
         {
-            go = NGUITools.AddChild(path, GzLightManager.instance.YelloGO.gameObject);
-            vect3 = new Vector3();
-            goS = go.GetComponent<GzLightItem>();
+            GameObject go = NGUITools.AddChild(path, GzLightManager.instance.YelloGO.gameObject);
+            Vector3 vect3 = new Vector3();
+            GzLightItem lightItem = go.GetComponent<GzLightItem>();
 
             switch (dict)
             {
@@ -130,8 +125,8 @@ public class GzLightLine : MonoBehaviour
             go.transform.localPosition = vect3;
             // Calling initGO again without destroyAllLogic first adds a second set of bulbs to
             // allItem.
-            goS.showType(line_start_light_type + i);
-            allItem.Add(goS);
+            lightItem.showType(line_start_light_type + i);
+            allItem.Add(lightItem);
         }
     }
 

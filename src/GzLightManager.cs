@@ -89,9 +89,9 @@ public class GzLightManager : MonoBehaviour
     public List<GameObject> rewardList = new List<GameObject>();
 
     /// <summary>当前黄色灯泡显示的预置</summary>
-    public static string Cur_Light_Type1 = "light";
+    public static string Cur_Light_Type1 = SP_YELLO;
     /// <summary>当前黄色灯泡显示的预置</summary>
-    public static string Cur_Light_Type2 = "purseLight";
+    public static string Cur_Light_Type2 = SP_PURPLE;
 
     /// <summary>
     /// Both OnEnable and Start set the static instance; the last enabled manager wins, and

@@ -103,7 +103,7 @@ public class GzLoadAtlasManager
     /// <summary>
     /// 清除缓存
     /// </summary>
-    public void ClearAtalasBuffer()
+    public void ClearAtlasBuffer()
     {
         // This drops only the cache; sprites that are already assigned keep their atlas.
         atlasDic.Clear();

@@ -10,7 +10,7 @@ public class GzLogic {
         HotUpdateSta.IsHotUpdateOver = true;
         HotUpdateUIEvent.hideAll();
         UserDataManager_Start();
-        PublicHotOverToDoLoigc();
+        PublicHotOverToDoLogic();
     }
 
 	/// <summary>
@@ -21,10 +21,10 @@ public class GzLogic {
         HotUpdateSta.IsHotUpdateOver = false;
         HotUpdateUIEvent.hideAll();
         UserDataManager_Start();
-        PublicHotOverToDoLoigc();
+        PublicHotOverToDoLogic();
     }
 
-    public static void PublicHotOverToDoLoigc()
+    public static void PublicHotOverToDoLogic()
     {
         SetCurReleaseVer();
     }

@@ -185,7 +185,7 @@ public class QualifyingOverPanelComponent : MonoBehaviour
         // This must mirror the listener added in Start, or a destroyed panel would keep receiving
         // touch events.
         EventDispatcher.instance.RemoveEventListener(EventNameList.eEventOnTouch, OnTouch);
-        GzLoadAtlasManager.Instance.ClearAtalasBuffer();
+        GzLoadAtlasManager.Instance.ClearAtlasBuffer();
     }
 
     void OnTouch(object data)
@@ -252,14 +252,14 @@ public class QualifyingOverPanelComponent : MonoBehaviour
         {
             foodGO.SetActive(true);
             int num = 0;
-            List<PropVarDataItem> ll = Singleton<PropVarDataManger>.Instance.GetPropItemsFromPropStr(changeValue);
-            for (int i = 0; i < ll.Count; i++)
+            List<PropVarDataItem> changeItems = Singleton<PropVarDataManger>.Instance.GetPropItemsFromPropStr(changeValue);
+            for (int i = 0; i < changeItems.Count; i++)
             {
                 // Only prop 700 is counted. If it appears more than once, the last entry wins, and
                 // the count stays 0 if it is absent.
-                if(ll[i].propId == 700)
+                if(changeItems[i].propId == 700)
                 {
-                    num = ll[i].propNum;
+                    num = changeItems[i].propNum;
                 }
             }
             foodGO.transform.Find("num").GetComponent<UILabel>().text = Singleton<LanguageManager>.Instance.getLanguageByTID("exchange_item_700") + "  " + num + "";

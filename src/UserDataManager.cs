@@ -100,7 +100,7 @@ public class UserDataManager : Singleton<UserDataManager>
     }
 
     /// <summary>同步过用户数据后, 检查新邮件</summary>
-    public void TrySyncNewEamil()
+    public void TrySyncNewEmail()
     {
         if (getUserSynchroizedType() == UserSynchroizedType.SynchronizedFinish)
         {

@@ -300,7 +300,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             this.getUseEggPropID().ToString(), string.Empty);
 
         this.oneEggBtn = this.gameObject.transform.Find("AllGo/buttons/OneEggBtn").gameObject;
-        UIEventListener.Get(this.oneEggBtn.gameObject).onClick = this.OneEggClcikLogic;
+        UIEventListener.Get(this.oneEggBtn.gameObject).onClick = this.OneEggClickLogic;
         this.tenEggBtn = this.gameObject.transform.Find("AllGo/buttons/TenEggBtn").gameObject;
         UIEventListener.Get(this.tenEggBtn.gameObject).onClick = this.TenEggClickLogic;
         this.tenEggBtnLabel = this.transform.Find("AllGo/buttons/tenEggBtnLabel").GetComponent<UILabel>();
@@ -442,7 +442,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             GzTK.TKEvent("TKE_PIECE_EGG_ONE");
         }
         this.CloseRewardPanel(null);
-        this.OneEggClcikLogicNew(this.oneEggBtn.gameObject);
+        this.OneEggClickLogicNew(this.oneEggBtn.gameObject);
     }
 
     public void AgainEggTenLogic(GameObject obj)
@@ -480,7 +480,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         storePanel.SetFromType(UIType.UI_ActivityEggPanel);
     }
 
-    public void OpenDiamondPanelLoigc(GameObject obj)
+    public void OpenDiamondPanelLogic(GameObject obj)
     {
         GzTK.TKEvent(GzTK.TKE_1220_NIU_BUY_DIAMOND);
         UIManager.PopUI();
@@ -551,7 +551,7 @@ public class ViewEggActivityPanel : MonoBehaviour
                     this.buyEggNumsPanel.SetActive(false);
                     if (this.click_need_to_niu_num == 1)
                     {
-                        this.OneEggClcikLogicNew(this.oneEggBtn.gameObject);
+                        this.OneEggClickLogicNew(this.oneEggBtn.gameObject);
                     }
                     else
                     {
@@ -649,7 +649,7 @@ public class ViewEggActivityPanel : MonoBehaviour
             if (buyType)
             {   //钻石不足,去买钻石或者看广告
                 descLb.text = Singleton<LanguageManager>.Instance.getLanguageByTID("dia_not_enough_to_buy_for_egg");
-                UIEventListener.Get(goBuyBtn.gameObject).onClick = this.OpenDiamondPanelLoigc;
+                UIEventListener.Get(goBuyBtn.gameObject).onClick = this.OpenDiamondPanelLogic;
                 this.goNextPanelBtn.SetActive(true);
                 this.goNextPanelBtn.transform.Find("diamondNum").GetComponent<UILabel>().text = Singleton<LanguageManager>.Instance.getLanguageByTID("free_to_get_diamond");
                 UIEventListener.Get(goNextPanelBtn.gameObject).onClick = this.OpenADsPanel;
@@ -1073,7 +1073,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         StartUIShow();
 
         EventDispatcher.instance.InvokeEvent(EventNameList.eEventActivityEggBtnRefresh, null);
-        Singleton<UserDataManager>.Instance.TrySyncNewEamil();
+        Singleton<UserDataManager>.Instance.TrySyncNewEmail();
     }
     void StartUIShow()
     {
@@ -1091,9 +1091,9 @@ public class ViewEggActivityPanel : MonoBehaviour
     /// <summary>
     /// A direct click on the single-draw button always spends tokens.
     /// </summary>
-    public void OneEggClcikLogic(GameObject btn)
+    public void OneEggClickLogic(GameObject btn)
     {
-        this.OneEggClcikLogicOld(btn);
+        this.OneEggClickLogicOld(btn);
     }
 
     /// <summary>
@@ -1101,26 +1101,26 @@ public class ViewEggActivityPanel : MonoBehaviour
     /// last draw type. For ad and coin repeats, only -1 (nothing left) falls back to a token draw;
     /// any other result stops there. Values other than 1 to 3 do nothing.
     /// </summary>
-    public void OneEggClcikLogicNew(GameObject btn)
+    public void OneEggClickLogicNew(GameObject btn)
     {
 
         switch (lastUseEggType)
         {
             case 1://扭蛋道具
-                this.OneEggClcikLogicOld(btn);
+                this.OneEggClickLogicOld(btn);
                 break;
             case 2://广告扭蛋
                 int result = this.AdsEggLogic(adsEggBtn);
                 if (result == -1)
                 {
-                    this.OneEggClcikLogicOld(btn);
+                    this.OneEggClickLogicOld(btn);
                 }
                 break;
             case 3://扭蛋币
                 result = this.AdsEggLogic(adsEggBtn, false);
                 if (result == -1)
                 {
-                    this.OneEggClcikLogicOld(btn);
+                    this.OneEggClickLogicOld(btn);
                 }
                 break;
         }
@@ -1131,7 +1131,7 @@ public class ViewEggActivityPanel : MonoBehaviour
     /// purchase resume a token draw. With tokens, lockPanel blocks input while the button turns 90°
     /// over 0.3 s. The request is sent only when that tween finishes.
     /// </summary>
-    public void OneEggClcikLogicOld(GameObject btn)
+    public void OneEggClickLogicOld(GameObject btn)
     {
         //检测网络
         if (!DeviceHelper.isNetworkReady())
@@ -1234,24 +1234,24 @@ public class ViewEggActivityPanel : MonoBehaviour
         if (curEggType == EGG_TYPE_DEFAULT)
         {
             Singleton<NetManager>.Instance.call(
-                NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfDefault);
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg, jsonObj, string.Empty, OneUseEggProtocolLogicOfDefault);
         }
         else
         {
             Singleton<NetManager>.Instance.call(
-                NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfPet);
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg, jsonObj, string.Empty, OneUseEggProtocolLogicOfPet);
         }
         lastUseEggType = 1;
     }
 
-    public void OneUseEggProtocolLoigcOfDefault(NetData netData)
+    public void OneUseEggProtocolLogicOfDefault(NetData netData)
     {
-        OneUseEggProtocolLoigcOfType(netData, EGG_TYPE_DEFAULT);
+        OneUseEggProtocolLogicOfType(netData, EGG_TYPE_DEFAULT);
     }
 
-    public void OneUseEggProtocolLoigcOfPet(NetData netData)
+    public void OneUseEggProtocolLogicOfPet(NetData netData)
     {
-        OneUseEggProtocolLoigcOfType(netData, EGG_TYPE_PET);
+        OneUseEggProtocolLogicOfType(netData, EGG_TYPE_PET);
     }
 
     /// <summary>
@@ -1260,7 +1260,7 @@ public class ViewEggActivityPanel : MonoBehaviour
     /// The eggType on the response is overwritten from the endpoint that was called. This makes the
     /// remaining-count lookup below hit the right pool.
     /// </summary>
-    public void OneUseEggProtocolLoigcOfType(NetData netData, int type)
+    public void OneUseEggProtocolLogicOfType(NetData netData, int type)
     {
         UIManager.hideLoading();
         JsonData jd = JsonMapper.ToObject(netData._data);
@@ -1733,7 +1733,7 @@ public class ViewEggActivityPanel : MonoBehaviour
         }
         else
         {
-            // OneEggClcikLogicNew passes false for coin repeats, so no "used up" tip appears
+            // OneEggClickLogicNew passes false for coin repeats, so no "used up" tip appears
             // before it falls back to a token draw.
             if (showTips)
             {
@@ -1786,14 +1786,14 @@ public class ViewEggActivityPanel : MonoBehaviour
         if (curEggType == EGG_TYPE_DEFAULT)
         {
             Singleton<NetManager>.Instance.call(
-                NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfDefault);
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityEgg, jsonObj, string.Empty, OneUseEggProtocolLogicOfDefault);
         }
         else
         {
             Singleton<NetManager>.Instance.call(
-                NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg, jsonObj, string.Empty, OneUseEggProtocolLoigcOfPet);
+                NetConfig.HttpTaskType.HttpTaskType_UseActivityPetEgg, jsonObj, string.Empty, OneUseEggProtocolLogicOfPet);
         }
-        // Recorded after the request is sent, so "one more" in OneEggClcikLogicNew repeats the
+        // Recorded after the request is sent, so "one more" in OneEggClickLogicNew repeats the
         // same kind of draw.
         lastUseEggType = useType;
     }
