@@ -80,16 +80,15 @@ public class GzLogic {
     {
         // Passing true requests file and line details where they are available.
         System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace(true);
-        string tmp = st.ToString();
+        string stackText = st.ToString();
         if (Debugger.ifLog)
         {
-            Debug.LogError("过滤前的堆栈信息：" + tmp);
+            Debug.LogError("过滤前的堆栈信息：" + stackText);
         }
         string[] FilterKey = new string[] { "GetStackTraceModelName", "setShowADOfUI" };
         string[] FilterKeyForLua = new string[] { "LuaInterface", "CallMethod", "CallFunction", "Wrap" };
         bool LuaHasReplace = false;
-        string[] strTmp = tmp.Split('\n');
-        System.Collections.Generic.List<string> stackList = new System.Collections.Generic.List<string>(strTmp);
+        System.Collections.Generic.List<string> stackList = new System.Collections.Generic.List<string>(stackText.Split('\n'));
         // The loop walks backwards so that RemoveAt does not shift entries that have not been
         // visited yet. As a result, the bottom-most Lua interop frame becomes the single "at Lua"
         // line, and all other Lua frames are dropped.

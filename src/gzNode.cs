@@ -824,7 +824,7 @@ public class gzNode : MonoBehaviour
                 break;
             case 3:
                 Debug.LogError("头条奖励播放");
-                Singleton<AndroidNativeUtils>.Instance.VedioAdShowToutiaoOfGp(FTI_PROTOCOL_63);
+                Singleton<AndroidNativeUtils>.Instance.VedioAdShowToutiaoOfGp(11);
                 break;
             case 4:
                 GzDebug.TEST_FROCE_GP_TOUTIAO = !GzDebug.TEST_FROCE_GP_TOUTIAO;
