@@ -592,7 +592,7 @@ public class ChooseHeroPanel : MonoBehaviour, UI_Pop_Listener
 
             if (skinItem.id == 205)
             {
-                AllActivityVarItem crateLuckItem = Singleton<AllActivityVarSystem>.Instance.GetAllActivityVarItemOfKey(3);
+                AllActivityVarItem crateLuckItem = Singleton<AllActivityVarSystem>.Instance.GetAllActivityVarItemOfKey(AllActivityVarSystem.NEW_YEAR);
                 if (!crateLuckItem.IsActivityOpen() && !crateLuckItem.IsExchangeIsOpen())
                 {
                     toGetButton.gameObject.SetActive(false);
